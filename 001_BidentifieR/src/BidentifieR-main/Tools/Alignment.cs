@@ -1,0 +1,69 @@
+using BidentifieR100.Interfaces;
+using BidentifieR100.Tools;
+using OptixSDK.Communication;
+using System.Diagnostics;
+
+
+namespace BidentifieR100
+{
+    public static class Alighment
+    {
+        static byte[] result = new byte[] { };
+
+        public static sbyte GetVerticalAlignment(bool leftChecked, ICommunication communication, IReceive receive)
+        {
+            sbyte value = 0;
+            try
+            {
+                if (leftChecked)
+                {
+                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(OptixCmd.GetVerticalAlign), out result);
+                    value = (sbyte)(result[3]);
+                }
+                else
+                {
+                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(OptixCmd.GetVerticalAlign), out result);
+                    value = (sbyte)(result[4]);
+                }
+                return value;
+            }
+            catch {return value; }
+        }
+
+        public static sbyte GetHorizontalAlignment(bool leftChecked, ICommunication communication, IReceive receive)
+        {
+            sbyte value = 0;
+            try
+            {
+                if (leftChecked)
+                {
+                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(OptixCmd.GetHorizontalAlign), out result);
+                    value = (sbyte)(result[3]);
+                }
+                else
+                {
+                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(OptixCmd.GetHorizontalAlign), out result);
+                    value = (sbyte)(result[4]);
+                }
+                return value;
+            }
+            catch { return value; }
+        }
+
+        public static void SetXAlignValue(sbyte displayNum, sbyte value, ICommunication communication, IReceive receive)
+        {
+            byte[] send = new byte[] { (byte)displayNum, (byte)value };
+            SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(ConcatTool.Concat(OptixCmd.SetHAlignValue, send)), out result); 
+            Debug.Print(displayNum.ToString() + " X =" + value.ToString());
+            
+        }
+
+        public static void SetYAlignValue(sbyte displayNum, sbyte value, ICommunication communication, IReceive receive)
+        {
+            byte[] send = new byte[] { (byte)displayNum, (byte)value };
+            SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(ConcatTool.Concat(OptixCmd.SetVAlignValue, send)), out result); 
+            Debug.Print(displayNum.ToString() + " Y=" + value.ToString());
+            
+        }
+    }
+}

@@ -1,0 +1,547 @@
+using Newtonsoft.Json;
+using Rssdp;
+using SimpleWifi;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+
+
+
+namespace BidentifieR100
+{
+    /// <summary>
+    /// Interaction logic for BidentifierLocalDevice.xaml
+    /// </summary>
+    public partial class BidentifierLocalDevice : Window
+    {
+        private string[] device;
+        private MainWindow _mainWindow;
+        public  static JSON.Config conf = null;
+        private static JSON.Configurator _configurator = new JSON.Configurator();
+        private List<string[]> scanDevice;
+        private readonly TimeSpan ts;
+
+        private readonly List<string[]> devices = new List<string[]>();
+
+
+        readonly Dictionary<string, string> searchedDevices = new Dictionary<string, string>();
+
+        private bool scanning = true;
+        private int StartIP = 1, StopIP = 255;
+        private readonly int timeout = 1000;
+        public static string path = $"user.json";
+        private readonly ArpEntity arpEntity = new ArpEntity();
+        public BidentifierLocalDevice(MainWindow mainWindow)
+        {
+            InitializeComponent();
+            _mainWindow = mainWindow;
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            _mainWindow.flagClient = true;
+
+            try
+            {
+                Task.Run(() => 
+                {
+                    ChechForExistingDevices();
+                    PingDevicesInJson();
+                });
+            }
+            catch
+            {
+                this.Dispatcher.Invoke(() => Mouse.OverrideCursor = Cursors.Arrow);
+            }
+        }
+
+        /// <summary>
+        ///Check For Existing Devices in Json-file configuration
+        /// </summary>
+        private void ChechForExistingDevices()
+        {
+
+                try
+                {
+                    this.Dispatcher.Invoke(() => Mouse.OverrideCursor = Cursors.Wait);
+                    if (conf == null && File.Exists(path))
+                    {
+                        conf = new JSON.Config();
+                        conf = _configurator.Read(path);
+                    }
+                    if (conf != null && conf.Router != null)
+                    {
+                     this.Dispatcher.Invoke(() =>
+                        {
+                            this.ssid_txt.Text = conf.Router.SSID;
+                            this.psw_txt.Text = conf.Router.Password;
+                            this.scan_btn.IsEnabled = true;
+
+                        });
+                    }
+                    this.Dispatcher.Invoke(() => Mouse.OverrideCursor = Cursors.Arrow);
+                }
+                catch(Exception exc)
+                {
+                    this.Dispatcher.Invoke(() => Mouse.OverrideCursor = Cursors.Arrow);
+                }
+        }
+
+        /// <summary>
+        /// Ping all devices in Json-file configuration
+        /// </summary>
+        private void PingDevicesInJson()
+        {
+            try
+            {
+                this.Dispatcher.Invoke(() =>
+                {
+
+                    Mouse.OverrideCursor = Cursors.Wait;
+                    if (this.ssid_txt.Text == conf.Router.SSID && this.psw_txt.Text ==
+                        conf.Router.Password)
+                    {
+                        foreach (var item in conf.Devices)
+                        {
+
+                            var ip = item.IP_Address;
+
+                            PingReply reply = PingDevice(ip, 3);
+                            if (reply != null && reply.Status == IPStatus.Success)
+                            {
+                                this.Dispatcher.Invoke(() =>
+                                {
+                                    this.list_host.Items.Add(new MyItem
+                                    {
+                                        Host = item.HostName,
+                                        Status = "Online",
+                                        Ip = item.IP_Address
+                                    });
+
+                                    device = new string[] { item.IP_Address, item.MAC_Address, null, item.HostName };
+                                    this.devices.Add(device);
+
+                                });
+
+
+                            }
+                            else
+                            {
+                                this.list_host.Items.Add(new MyItem
+                                {
+                                    Host = item.HostName,
+                                    Status = "Offline",
+                                    Ip = item.IP_Address
+                                });
+                                device = new string[] {item.IP_Address, item.MAC_Address, null, item.HostName};
+                                this.devices.Add(device);
+                            }
+
+                            this.list_host.UpdateLayout();
+                            this.list_host.ScrollIntoView(this.list_host.SelectedItem);
+                            this.list_host.SelectedIndex = this.list_host.Items.Count;
+
+                        }
+                    }
+                    Mouse.OverrideCursor = Cursors.Arrow;
+
+
+                });
+            }
+            catch(Exception exc)
+            {
+                this.Dispatcher.Invoke(() =>  Mouse.OverrideCursor = Cursors.Arrow);
+            }
+        }
+
+        /// <summary>
+        ///  TThis function is used for retrieving device information pinging all devices in the same network
+        /// </summary>
+        /// <param name="ip">String IP address to ping</param>
+        /// <param name="watchdog">int number of attempts to ping ip address</param>
+        /// <returns></returns>
+        static private PingReply PingDevice(string ip, int watchdog)
+        {
+            PingReply result = null;
+            try
+            {
+                Ping p = new Ping();
+                result = p.Send(ip, 100);
+                if (result.Status != IPStatus.Success)
+                {
+                    while (watchdog != 0 && (result != null && result.Status != IPStatus.Success))
+                    {
+                        result = p.Send(ip, 10);
+                        watchdog--;
+                    }
+                }
+
+            }
+            catch (Exception exc)
+            {
+
+            }
+
+            return result;
+        }
+
+
+       public async void RunPingSweep_Async()
+        {
+            var downloadTasks = new List<Task>();
+            this.scanning = true;
+            this.devices.Clear();
+            conf.Devices.Clear();
+            _configurator.Write(path, conf);
+
+            this.Dispatcher.Invoke(()=>this.list_host.Items.Clear());
+            this.Dispatcher.Invoke(() => Mouse.OverrideCursor = Cursors.Wait);
+
+            using (var deviceLocator = new SsdpDeviceLocator())
+            {
+                var results = await deviceLocator.SearchAsync("urn:microsoft.com:service:X_MS_MediaReceiverRegistrar:1");
+
+                foreach (var device in results)
+                {
+                    Debug.WriteLine("Found " + device.Usn + " at " + device.DescriptionLocation.ToString());
+                    String ipat = device.DescriptionLocation.Host;
+                    Debug.WriteLine(ipat);
+
+
+                    var deviceInfo = await device.GetDeviceInfo();
+
+
+                    Debug.WriteLine(deviceInfo.FriendlyName);
+
+                    searchedDevices[ipat] = deviceInfo.FriendlyName;
+                }
+            }
+            this.Dispatcher.Invoke(() =>
+            {
+                foreach (var kvp in this.searchedDevices)
+                {
+                    var phy = new ArpHelper().GetMacAddress(kvp.Key);
+                    var newIn = phy[0];
+
+                    MyItem item = new MyItem { Host = MacParser(newIn.MacAddress, kvp.Value), Status = "Online", Ip = newIn.Ip };
+
+                    this.list_host.Items.Add(item);
+                    this.list_host.UpdateLayout();
+                    this.list_host.ScrollIntoView(this.list_host.SelectedItem);
+
+
+                    conf.Devices.Add(new JSON.Devices { HostName = MacParser(newIn.MacAddress, kvp.Value), IP_Address = newIn.Ip, MAC_Address = newIn.MacAddress });
+
+                    this.devices.Add(new string[] { kvp.Key, MacParser(newIn.MacAddress, kvp.Value), "Online", MacParser(newIn.MacAddress, kvp.Value) });
+                    _configurator.Write(path, conf);
+                }
+                this.scan_ip.Value = 0;
+                MessageBox.Show($"Scan complete!", "Done", MessageBoxButton.OK, MessageBoxImage.Information);
+            });
+            this.Dispatcher.Invoke(() => Mouse.OverrideCursor = Cursors.Arrow);
+        }
+
+        private string MacParser(string macAdr, string deviceName)
+        {
+            string devName = null;
+            try
+            {
+                var macParse = macAdr.Split('-');
+
+
+                if (deviceName.Contains("Bidenti"))
+                {
+                    devName = $"BDR-100E-{ macParse[3]}{ macParse[4]}{ macParse[5]}";
+                }
+                else
+                {
+                    devName = $"{deviceName}-{ macParse[3] }{ macParse[4] }{ macParse[5]}";
+                }
+            }
+            catch (Exception exc)
+            {
+
+            }
+            return devName;
+        }
+
+        /// <summary>
+        /// Command for setting the new SSID and Password in Local device to be able to establish client-server connection
+        /// </summary>
+        private void SetNetworkSSID()
+        {
+            string ssid = this.ssid_txt.Text;
+            string pwd = this.psw_txt.Text;
+            try
+            {
+                if (string.IsNullOrEmpty(ssid))
+                {
+                    MessageBox.Show("Please enter correct SSID and Password");
+                    return;
+                }
+
+                this.SetClientNetworkSettingsIntoDevice(ssid, pwd);
+               
+            }
+            catch (Exception exc)
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Send Ssid to Native ssh client in MainWindow
+        /// </summary>
+        /// <param name="ssid"></param>
+        /// <param name="pwd"></param>
+        private  void SetClientNetworkSettingsIntoDevice(string ssid, string pwd)
+        {
+             try
+             {
+                        string filename = "/home/user/bidentifier/rtr_ssid";
+
+                        string command1 = $"echo {ShellQuote("SSID=" + ssid)} > {filename}" ;
+                        string command2 = $"echo {ShellQuote("PWD=" + pwd)} >> {filename}";
+
+                        SSH.SendToMcuSsh(command1, _mainWindow.sshClient);
+
+                        Thread.Sleep(50);
+                        SSH.SendToMcuSsh(command2, _mainWindow.sshClient);
+             }
+             catch (Exception exc)
+             {
+
+             }
+        }
+
+        /// <summary>
+        /// Wraps a value in single quotes for the remote shell
+        /// </summary>
+        private static string ShellQuote(string value)
+        {
+            return "'" + (value ?? string.Empty).Replace("'", "'\\''") + "'";
+        }
+       
+        /// <summary>
+        /// Command to clean and refresh main windos after closing window
+        /// </summary>
+        private void Ok_btn_Click(object sender, RoutedEventArgs e)
+        {
+            _mainWindow.flagClient = true;
+
+            RefreshMAinWindowButtons();
+            _mainWindow.flagClient = false;
+            Close();
+        }
+
+        /// <summary>
+        /// Command for refreshing main window buttons after scan!
+        /// </summary>
+        private void RefreshMAinWindowButtons()
+        {
+            try
+            {
+                conf = _configurator.Read(path);
+                var list = conf.Devices.Select(x => x.HostName).ToList();
+
+                for (int i = 0; i < list.Count; i++)
+                {
+                    string nameBtn = $"dev{i + 1}";
+                    var btn = (Button)_mainWindow.FindName(nameBtn);
+                    btn.Background = new SolidColorBrush(Colors.LightGray);
+                    btn.Visibility = Visibility.Visible;
+                    btn.Content = list[i];
+                }
+            }
+            catch(Exception exc)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Scan Button for running Ping sweep
+        /// </summary>
+        private void Scan_btn_Click(object sender, RoutedEventArgs e)
+        {
+
+            Task.Factory.StartNew( () =>
+            {
+                this.RunPingSweep_Async();
+            });
+        }
+
+        /// <summary>
+        /// Handler with list IP from Ping sweep to Connect button or Remove from Json configuration.
+        /// </summary>
+        private void List_host_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                this. connect_btn.IsEnabled = true;
+                this.selected_ip.Content = "";
+                this.selected_name.Content = "";
+                var index = this.list_host.SelectedIndex;
+                selected_ip.Content = this.devices[index][0];
+                selected_name.Content = this.devices[index][3];
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Estalish connection to Client device
+        /// </summary>
+        private void Connect()
+        {
+            _mainWindow.ConnectWifi(this.selected_ip.Content.ToString());
+            _mainWindow.SetConnectionType("Client");
+            _mainWindow.current_dev.Content = this.selected_name.Content;
+            RefreshMAinWindowButtons();
+            _mainWindow.clientBtn.IsChecked = true;
+            Close();
+        }
+
+        /// <summary>
+        /// Connect button to choosen device left click
+        /// </summary>
+        private void Connect_btn_Click(object sender, RoutedEventArgs e)
+        {
+            Connect();
+        }
+
+        /// <summary>
+        /// Set up the New SSID and Password for Local device
+        /// </summary>
+        private  void Add_btn_Click(object sender, RoutedEventArgs e)
+        {
+            this.SetNetworkSSID();
+            var dialog = MessageBox.Show($"Do you want to switch connection to {this.ssid_txt.Text}?", "Question",
+              MessageBoxButton.YesNo, MessageBoxImage.Warning);
+            if (dialog == MessageBoxResult.Yes)
+            {
+                SSH.SendToMcuSsh(OptixCmd.SSH_STARTSTREAM_OFF, _mainWindow.sshClient);
+                string wificlient = SSH.SendToMcuSsh(OptixCmd.WIFI_CLIENT, _mainWindow.sshClient);
+
+                try
+                {
+                    _mainWindow.sshClient.Disconnect();
+                }
+                catch
+                {
+                }
+
+                try
+                {
+                    #region Wifi
+
+                    var wifi = new Wifi();
+                    var aps = wifi.GetAccessPoints();
+                    var ap = aps.Where(x => x.Name == this.ssid_txt.Text).FirstOrDefault();
+                
+                    if (ap != null)
+                    {
+
+
+                        var authRequest = new AuthRequest(ap);
+
+                        authRequest.Password = this.psw_txt.Text;
+
+                        bool result = ap.Connect(authRequest);
+
+                        if (result == true)
+                        {
+                            this.scan_btn.IsEnabled = true;
+                            conf.Router.SSID = this.ssid_txt.Text;
+                            conf.Router.Password = this.psw_txt.Text;
+                            _configurator.Write(path, conf);
+
+                            Thread.Sleep(1000);
+                            PingDevicesInJson();
+                        }
+                    }
+
+                    #endregion
+                }
+                catch (Exception exc)
+                {
+                    MessageBox.Show("Please turn on you Wireless adapter!", "Alert", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                }
+
+            }
+            else
+            {
+                Close();
+            }
+        }
+
+        private void ClearHostList()
+        {
+            this.list_host.Items.Clear();
+        }
+
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            scanning = false;
+            this.scan_ip.Value = 0;
+        }
+
+        private void Window_Closing(object sender, CancelEventArgs e)
+        {
+            if (!(_mainWindow.flagClient))
+            {
+                _mainWindow.flagClient = false;
+                _mainWindow.ipBtn.IsChecked = false;
+                _mainWindow.clientBtn.IsChecked = false;
+                _mainWindow.localBtn.IsChecked = false;
+            }
+        }
+
+        private void ShowSearchedDevices()
+        {
+            foreach (var kvp in this.searchedDevices)
+            {
+                 // keys IP addresses found
+
+                var phy = new ArpHelper().GetMacAddress(kvp.Key);
+                var newIn = phy[0];
+
+                 MyItem item = new MyItem { Host = MacParser(newIn.MacAddress, kvp.Value), Status = "Online", Ip = newIn.Ip};
+                
+               
+                this.list_host.Items.Add(item);
+                this.list_host.UpdateLayout();
+                this.list_host.ScrollIntoView(this.list_host.SelectedItem);
+
+
+                conf.Devices.Add(new JSON.Devices { HostName = MacParser(newIn.MacAddress, kvp.Value), IP_Address = newIn.Ip, MAC_Address = newIn.MacAddress});
+
+                this.devices.Add(new string[] {kvp.Key, MacParser(newIn.MacAddress, kvp.Value), "Online", MacParser(newIn.MacAddress, kvp.Value) });
+                _configurator.Write(path, conf);
+            }
+            this.scan_ip.Value = 0;
+            MessageBox.Show($"Scan complete!", "Done", MessageBoxButton.OK, MessageBoxImage.Information);
+        }
+
+    }
+    public class MyItem
+    {
+        public string Host { get; set; }
+        public string Mac { get; set; }
+        public string Ip { get; set; }
+        public string Status { get; set; }
+    }
+}

@@ -1,0 +1,697 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace BidentifieR100.Protocols
+{
+    /// <summary>
+    /// This class implements the interface about the flir device 
+    /// specification according to fir patern by compare it with evdebex comms.
+    /// </summary>
+    public class FlirComm : Commands
+    {
+        /// <summary>
+        /// Constructor of Flir comminication object to feed the executable
+        /// commands.
+        /// </summary>
+        public FlirComm()
+        {
+        }
+       
+        /// <inheritdoc />
+        /// <summary>
+        /// No equivalent of this cmd found in tihs protocol.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] AutoBright()
+        {
+            //Not implemented.
+            byte[] noData = new byte[] { 0x01 };
+            return noData;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// No equivalent of this cmd found in flir.
+        /// </summary>
+        /// <param name="slide"></param>
+        /// <returns></returns>
+        public override byte[] Brightness(double slide)
+        {
+            //Not implemented.
+            byte[] noData = new byte[] { 0x01 };
+            return noData;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// No equivalent of this cmd found in flir.
+        /// </summary>
+        /// <param name="slide"></param>
+        /// <returns></returns>
+        public override byte[] Contrast(double slide)
+        {
+            //Not implemented.
+            byte[] noData = new byte[] { 0x01 };
+            return noData;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to disconnect the camera.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] Disconnect()
+        {
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.disconnect);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to do NUC.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] DoNuc()
+        {
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.doNuc);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command Set to dowload snapshot data.
+        /// </summary>
+        /// <param name="addresImg">Addres of Image data.</param>
+        /// <param name="buffSizeImg"></param>
+        /// <returns></returns>
+        public override byte[] DowloadImage(byte[] addresImg, byte[] buffSizeImg)
+        {
+            // Calculate Check Sums
+            byte[] checkSumImage1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6), ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6).Length);
+            byte[] checkSumSum2 = CheckSumFlir.CheckSum(ConcatTool.Concat(addresImg, buffSizeImg), ConcatTool.Concat(addresImg, buffSizeImg).Length);
+
+            // Build command block
+            byte[] returnCmd = ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6, checkSumImage1,
+                addresImg, buffSizeImg,
+                checkSumSum2);
+            return returnCmd;
+        }
+
+        public override byte[] EraseAllSnapshot()
+        {
+            byte[] returnCmd = EvdebexCmd.EraseAllSnapshot;
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// This command to get the addres and size of desired snapshot.
+        /// </summary>
+        /// <param name="numberOfSnapshot"></param>
+        /// <returns></returns>
+        public override byte[] GetAddresSizeSelectedSnapshot(byte numberOfSnapshot)
+        {
+            byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4), ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4).Length);
+            byte[] arry3h13BytesSelected = new byte[] { 0x00, numberOfSnapshot, 0x00, 0x13 };
+            byte[] checkSum2 = CheckSumFlir.CheckSum(arry3h13BytesSelected, arry3h13BytesSelected.Length);
+
+            byte[] returnCmd = ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4, checkSum1, arry3h13BytesSelected, checkSum2);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// No equivalent of this cmd found in flir.
+        /// </summary>
+        /// <returns></returns>
+        public override List<byte[]> GetAutoNucTime()
+        {
+            List<byte[]> returnCmd = new List<byte[]>() { CheckSumEvdebex.CheckSum(EvdebexCmd.GetNucInterval) };
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to get current color Palette
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] GetCurrnetPallete()
+        {
+            byte[] queryPalletType = ConcatTool.Concat(EvdebexCmd.Pallette, EvdebexCmd.GetCurrentPalette);
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryPalletType);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// No equivalent of this cmd found in flir.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] GetFFCType()
+        {
+            byte[] queryNuceType = ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.GetNucType);
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryNuceType);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// No equivalent of this cmd found in flir.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] GetFirmwareVer()
+        {
+            byte[] returnCmd = EvdebexCmd.FirmwareVer;
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to get position name
+        /// </summary>
+        /// <param name="position">position which comand will be applyed on.</param>
+        /// <returns></returns>
+        public override byte[] GetPositionName(int position)
+        {
+            byte[] data = new byte[] { Convert.ToByte(position) };
+            byte[] queryResult = ConcatTool.Concat(EvdebexCmd.GetPositionName, data);
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryResult);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to get position status
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] GetPositionStatus()
+        {
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.GetPositionStatus);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to get reticle status(on/off)
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] GetReticle()
+        {
+            byte[] queryComand = ConcatTool.Concat(EvdebexCmd.ReticleType, EvdebexCmd.GetReticle);
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryComand);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to get reticle state
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] GetReticleState()
+        {
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.GetReticleState);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// This command to get the data byte area of selected snapshot.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] GetSnapshotNumberByteArea()
+        {
+            byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4), ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4).Length);
+            byte[] checkSum3 = CheckSumFlir.CheckSum(FlirCmd.GetSnapshotNumberByteArea, FlirCmd.GetSnapshotNumberByteArea.Length);
+
+            byte[] returnCmd = ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4, checkSum1,
+                FlirCmd.GetSnapshotNumberByteArea, checkSum3);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command get position type by number.
+        /// </summary>
+        /// <param name="input"></param>
+        /// <returns></returns>
+        public override byte[] GetTypeofPosition(int input)
+        {
+            byte[] data = new byte[] { Convert.ToByte(input) };
+            byte[] queryResult = ConcatTool.Concat(EvdebexCmd.ReticleType, data);
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryResult);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to get "NTSC/PAL"
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] GetVideoStandart()
+        {
+            byte[] arry2h3B00 = ConcatTool.Concat(FlirCmd.VIDEO_STANDARD, FlirCmd.byteCount0);
+            byte[] checkSum = CheckSumFlir.CheckSum(arry2h3B00, arry2h3B00.Length);
+            byte[] returnCmd = ConcatTool.Concat(arry2h3B00, checkSum);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Not equivalent of this cmd found in flir.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] ManualBright()
+        {
+            //Not implemented.
+            byte[] noData = new byte[] { 0x01 };
+            return noData;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to set camera color pallete type.
+        /// </summary>
+        /// <param name="comboIthems"></param>
+        /// <returns></returns>
+        public override byte[] Palette(int comboIthems)
+        {
+            byte[] returnCmdBytes = new byte[0];
+            if (comboIthems == 0)
+            {
+                returnCmdBytes = PaletteComands(EvdebexCmd.SetWhiteHotP);
+            }
+            if (comboIthems == 1)
+            {
+                returnCmdBytes = PaletteComands(EvdebexCmd.SetBlackHotP);
+            }
+            if (comboIthems == 2)
+            {
+                returnCmdBytes = PaletteComands(EvdebexCmd.SetRainP);
+            }
+            if (comboIthems == 3)
+            {
+                returnCmdBytes = PaletteComands(EvdebexCmd.SetRainbowP);
+            }
+            if (comboIthems == 4)
+            {
+                returnCmdBytes = PaletteComands(EvdebexCmd.Isotherm);
+            }
+            return returnCmdBytes;
+        }
+
+        private byte[] PaletteComands(byte[] argument)
+        {
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(ConcatTool.Concat(EvdebexCmd.Pallette, argument));
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// This command to apply snapshot number to the camera.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] PlaybackSnapshot(byte snapshotNumber)
+        {
+            byte[] arry23andSnapShotNumber = new byte[] { 0x17, snapshotNumber };
+            byte[] arry45 = new byte[] { 0x00, 0x01 };
+
+            byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount4), ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount4).Length);
+            byte[] checkSumSum2 = CheckSumFlir.CheckSum(ConcatTool.Concat(arry23andSnapShotNumber, arry45), ConcatTool.Concat(arry23andSnapShotNumber, arry45).Length);
+
+            byte[] returnCmd = ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount4, checkSum1,
+                arry23andSnapShotNumber, arry45, checkSumSum2);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// This command to read the addres of stored snapshot.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] ReadSnapshotAddresSize()
+        {
+            byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4), ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4).Length);
+            byte[] checkSum = CheckSumFlir.CheckSum(FlirCmd.ReadSnapshotLocationMemory, FlirCmd.ReadSnapshotLocationMemory.Length);
+
+            byte[] returnCmd = ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4, checkSum1,
+                FlirCmd.ReadSnapshotLocationMemory, checkSum);
+            return returnCmd;
+        }
+
+        public override bool ReturnedReticleState(byte[] reticleState)
+        {
+            bool readResult = false;
+            switch (reticleState[3])
+            {
+                case 0x00:
+                    readResult = false;
+                    break;
+                case 0x01:
+                    readResult = true;
+                    break;
+            }
+            return readResult;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Parser method to extract information from gotten reticle type command.
+        /// </summary>
+        /// <param name="reticle"></param>
+        /// <returns></returns>
+        public override int ReturnedReticleType(byte[] reticle)
+        {
+            int reticleType = reticle[3] - 1;
+            return reticleType;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// This command to "Take a Snapshot" and read it right back.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] ReturnLiveVideo()
+        {
+            byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount4), ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount4).Length);
+            byte[] data = new byte[] { 0x17, 0x00, 0x00, 0x00 };
+            byte[] checkSumData = CheckSumFlir.CheckSum(data, data.Length);
+
+            byte[] returnCmd = ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount4, checkSum1,
+                data, checkSumData);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Parser method to extract information from pallete.
+        /// </summary>
+        /// <param name="result"></param>
+        /// <returns></returns>
+        public override byte ReturnPaletteValue(byte[] result)
+        {
+            // Inforamtıon source bıte
+            // one byte before last of the full answer Q :N+2
+            byte returnCmd = result[result.Length - 2];
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to set camera auto NUC.
+        /// </summary>
+        /// <returns></returns>
+        public override List<byte[]> SetAutoNuc()
+        {
+            List<byte[]> returnCmd = new List<byte[]>() { CheckSumEvdebex.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetAutoNuc)) };
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// command to set pallet info.
+        /// </summary>
+        /// <param name="comboIthems">Selected pallette from service form.</param>
+        /// <returns></returns>
+        public override byte[] SetCurrentPalette(int comboIthems)
+        {
+            byte[] returnCmdBytes = new byte[0];
+            if (comboIthems == 0)
+            {
+                returnCmdBytes = PaletteComands(EvdebexCmd.SetWhiteHotP);
+            }
+            if (comboIthems == 1)
+            {
+                returnCmdBytes = PaletteComands(EvdebexCmd.SetBlackHotP);
+            }
+            if (comboIthems == 2)
+            {
+                returnCmdBytes = PaletteComands(EvdebexCmd.SetRainP);
+            }
+            if (comboIthems == 3)
+            {
+                returnCmdBytes = PaletteComands(EvdebexCmd.SetRainbowP);
+            }
+            if (comboIthems == 4)
+            {
+                returnCmdBytes = PaletteComands(EvdebexCmd.Isotherm);
+            }
+            return returnCmdBytes;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// This command to load snapshot data.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] SetDataChanges()
+        {
+            byte[] returnCmd = FlirCmd.SET_DEFAULTS;
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// No equivalent of this cmd found in flir.
+        /// </summary>
+        /// <returns></returns>
+        public override List<byte[]> SetExternalNuc()
+        {
+            List<byte[]> returnCmd = new List<byte[]>() { CheckSumEvdebex.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetExternelNuc)) };
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to set camera manual NUC.
+        /// </summary>
+        /// <returns></returns>
+        public override List<byte[]> SetManualNuc()
+        {
+            List<byte[]> returnCmd = new List<byte[]>() { CheckSumEvdebex.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetManualNuc)) };
+            return returnCmd;
+        }
+
+        public override List<byte[]> SetNucTimeInterval(int value)
+        {
+            List<byte[]> returnCmd = new List<byte[]>();
+            byte[] data = new byte[] { Convert.ToByte(value) };
+            returnCmd.Add(CheckSumEvdebex.CheckSum(ConcatTool.Concat(EvdebexCmd.SetNucInterval, data)));
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command that pairs selected position record in camera memory with a name.
+        /// </summary>
+        /// <param name="position">position number to be changed</param>
+        /// <param name="name">name to be writen a position in asci etc.</param>
+        /// <returns></returns>
+        public override byte[] SetPositionName(int position, string name)
+        {
+            byte[] arry = new byte[] { };
+            char[] chCharacter = name.ToCharArray();
+            List<byte> newName = new List<byte>();
+
+            foreach (char ch in chCharacter)
+            {
+                newName.Add((byte)ch);
+            }
+
+            byte[] srcNameKomb = newName.Select(a => a).ToArray();
+            byte header = 0xE6;
+            int lenOfMessage = 0x05 + srcNameKomb.Length;
+            byte command = 0x37;
+            byte va = Convert.ToByte(position);
+            byte[] arryUpBytes = new byte[] { header, Convert.ToByte(lenOfMessage), command, va };
+
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(ConcatTool.Concat(arryUpBytes, srcNameKomb));
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to set reticle position.
+        /// Reticle center set to a value.
+        /// </summary>
+        /// <param name="position">center will be set to this value</param>
+        /// <returns></returns>
+        public override byte[] SetReticleCenter(int position)
+        {
+            byte[] data = new byte[] { Convert.ToByte(position) };
+            byte[] finalPostionCommanShi = ConcatTool.Concat(
+                EvdebexCmd.setReticleCenter, data);
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(finalPostionCommanShi);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to set position status(on/off)
+        /// </summary>
+        /// <param name="position"></param>
+        /// <returns></returns>
+        public override byte[] SetReticlePosition(int position)
+        {
+            byte[] getOnOffCommand = ConcatTool.Concat(EvdebexCmd.SetPositionStatus, Convert.ToByte(position));
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(getOnOffCommand);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to set reticle type by index number
+        /// </summary>
+        /// <param name="index"></param>
+        /// <returns></returns>
+        public override byte[] SetReticleType(int index)
+        {
+            byte[] data = new byte[] { Convert.ToByte(index) };
+            byte[] queryComand = ConcatTool.Concat(EvdebexCmd.ReticleType, data);
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryComand);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to set the video standard parameter on camera..
+        /// </summary>
+        /// <param name="standard"></param>
+        /// <returns></returns>
+        public override byte[] SetVideoStandard(byte standard)
+        {
+            byte[] data = new byte[] { 0x00, standard };// standard
+            byte[] arryRes = ConcatTool.Concat(FlirCmd.VIDEO_STANDARD, FlirCmd.byteCount2);
+            byte[] checkSum1 = CheckSumFlir.CheckSum(arryRes, arryRes.Length);
+            byte[] checkSum2 = CheckSumFlir.CheckSum(data, data.Length);
+            byte[] returnCmd = ConcatTool.Concat(arryRes, checkSum1,
+                data, checkSum2);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Status request to device, and data parse.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] StatusRequest()
+        {
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.statusRequest);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Strech mode for color pallete improving.
+        /// </summary>
+        /// <returns></returns>
+        ///
+        public override byte[] StrechMode(bool index)
+        {
+            byte[] returnCmdBytes = new byte[0];
+
+            if (index)
+            {
+                byte[] arry2h68_0x0011 = ConcatTool.Concat(FlirCmd.STRETCH_MODE, FlirCmd.byteCount2);
+                byte[] checkSum1 = CheckSumFlir.CheckSum(arry2h68_0x0011, arry2h68_0x0011.Length);
+                byte[] checkSum2 = CheckSumFlir.CheckSum(FlirCmd.STRETCH_ON, FlirCmd.STRETCH_ON.Length);
+
+                returnCmdBytes = ConcatTool.Concat(arry2h68_0x0011, checkSum1,
+                    FlirCmd.STRETCH_ON, checkSum2);
+            }
+            else
+            {
+                byte[] arry2h68_0x0010 = ConcatTool.Concat(FlirCmd.STRETCH_MODE, FlirCmd.byteCount2);
+                byte[] checkSum1 = CheckSumFlir.CheckSum(arry2h68_0x0010, arry2h68_0x0010.Length);
+               
+                byte[] checkSum2 = CheckSumFlir.CheckSum(FlirCmd.STRETCH_OFF, FlirCmd.STRETCH_ON.Length);
+
+                returnCmdBytes = ConcatTool.Concat(arry2h68_0x0010, checkSum1,
+                    FlirCmd.STRETCH_OFF, checkSum2);
+            }
+            return returnCmdBytes;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// This command to "Take a Snapshot".
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] TakeSnapshot()
+        {
+            byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount2), ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount2).Length);
+            byte[] checkSumSum = CheckSumFlir.CheckSum(FlirCmd.TAKE_SNAPSHOT, FlirCmd.TAKE_SNAPSHOT.Length);
+
+            byte[] returnCmd = ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount2, checkSum1,
+                FlirCmd.TAKE_SNAPSHOT, checkSumSum);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to set(1x,2x,4x) camera zoom parameter..
+        /// </summary>
+        /// <param name="slide"></param>
+        /// <returns></returns>
+        public override byte[] Zoom(double slide)
+        {
+            byte[] returnCmd = new byte[] { };
+            int index = (int)slide;
+            switch (index)
+            {
+                case 0:
+                    returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.setZoom1);
+                    break;
+
+                case 1:
+                    returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.setZoom2);
+                    break;
+
+                case 2:
+                    returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.setZoom3);
+                    break;
+            }
+            return returnCmd;
+        }
+
+        private byte[] ZoomStatus(string bits)
+        {
+            byte[] returnCmd = new byte[] { 0x01 };
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// This command is buffer lock exit command.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] UnlockBuffering()
+        {
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.UnlockDeviceBuffer);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// This command unlocks the device for direct user comminication.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] UnlockDirect()
+        {
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.UnlockDeviceDirect);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        ///  This command is the device verfication guard, it unlocks the device,
+        ///  other wise device wont talk to the system.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] EvdebexPass()
+        {
+            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.EvdebexPassword);
+            return returnCmd;
+        }
+    }
+}

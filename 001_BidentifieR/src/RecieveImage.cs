@@ -1,0 +1,114 @@
+using EvdebexSDK.Communication;
+using System;
+using System.Collections.Generic;
+
+namespace BidentifieR100.Interfaces
+{
+    internal class RecieveImage : IReceive
+    {
+        /// <inheritdoc />
+        public RecieveImage()
+        {
+        }
+
+        private static byte[] Concat(byte[] a, byte[] m, byte[] b)
+        {
+            byte[] buffer = new byte[a.Length + b.Length + m.Length];
+            System.Buffer.BlockCopy(a, 0, buffer, 0, a.Length);
+            System.Buffer.BlockCopy(m, 0, buffer, a.Length, m.Length);
+            System.Buffer.BlockCopy(b, 0, buffer, a.Length + m.Length, b.Length);
+
+            return buffer;
+        }
+
+        /// <summary>
+        /// a method to convert 2 bytes to short type number. Data to be converted first geats
+        /// shifted 8 bits and then logicaly or gated with other bit.
+        /// </summary>
+        /// <param name="data">2 byte data to be converted</param>
+        /// <returns>converted short type number</returns>
+        private short hexToInt(byte[] data)
+        {
+            short result = -1;
+            if (data.Length == 0)
+            {
+                return -1;
+            }
+            else if (data.Length != 2)
+            {
+                return result;
+            }
+            else
+            {
+                result = (short)(data[0] << 8 | data[1]);
+                return result;
+            }
+        }
+
+        /// <inheritdoc />
+        public bool Receive(ICommunication communication, ref byte[] receivedBytes)
+        {
+            communication.HandShake = 0x6E; // to n 110
+            bool isOK;
+            try
+            {
+                // Recieve handshake from Evdebex.
+                byte[] hNDSHK = new byte[1];
+                communication.WaitForHandShake(ref hNDSHK, 500);
+
+                // Response length int had 2 byte.
+                List<byte> responseLength = new List<byte>();
+                List<byte> redData = new List<byte>();
+
+                // Waiting for bytes to receive
+                int a = 100;
+                while (communication.BytesToRead < 7) // 2 bytes for length, 0 bytes for message
+                {
+                    System.Threading.Thread.Sleep(5);
+                    a--;
+                    if (a < 0)
+                    {
+                        return false;
+                    }
+                }
+                int c = 100;
+                while (responseLength.Count < 7)
+                {
+                    responseLength.Add(communication.Receive(0, 1)[0]);
+                    System.Threading.Thread.Sleep(5);
+                    c--;
+                    if (c < 0)
+                    {
+                        return false;
+                    }
+                }
+                var length5 = responseLength.ToArray();
+                byte[] data4 = new byte[2];
+                Array.Copy(length5, 3, data4, 0, 2);
+                var receivelength = hexToInt(data4);
+
+                int b = 100;
+                while (communication.BytesToRead < receivelength + 2) // 2 bytes for length , 0 bytes for message
+                {
+                    System.Threading.Thread.Sleep(5);
+                    b--;
+                    if (b < 0)
+                    {
+                        return false;
+                    }
+                }
+
+                byte[] receivedBytes2 = communication.Receive(0, receivelength + 2);
+
+                receivedBytes = Concat(hNDSHK, length5, receivedBytes2);
+
+                isOK = true;
+            }
+            catch (Exception)
+            {
+                isOK = false;
+            }
+            return isOK;
+        }
+    }
+}

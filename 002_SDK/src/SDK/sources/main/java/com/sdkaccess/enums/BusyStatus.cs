@@ -1,0 +1,5 @@
+public enum BusyStatus
+{
+    NotBusy = 0,
+    Busy = 1,
+}

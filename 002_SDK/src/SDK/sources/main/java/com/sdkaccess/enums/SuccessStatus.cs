@@ -1,0 +1,5 @@
+public enum SuccessStatus
+{
+    Failed = 0,
+    Success = 1,
+}

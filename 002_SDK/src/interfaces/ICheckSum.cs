@@ -1,0 +1,4 @@
+public interface ICheckSum
+{
+    byte[] CheckSum();
+}
