@@ -45,6 +45,17 @@ namespace BidentifieR100.Protocols
 
         /// <inheritdoc />
         /// <summary>
+        /// Command to leave a sub-window, back to operational.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] CloseSubWindow()
+        {
+            byte[] returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.enterOperat);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
         /// No equivalent of this cmd found in flir.
         /// </summary>
         /// <param name="slide"></param>
@@ -63,7 +74,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] Disconnect()
         {
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.disconnect);
+            byte[] returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.disconnect);
             return returnCmd;
         }
 
@@ -74,7 +85,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] DoNuc()
         {
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.doNuc);
+            byte[] returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.doNuc);
             return returnCmd;
         }
 
@@ -106,6 +117,17 @@ namespace BidentifieR100.Protocols
 
         /// <inheritdoc />
         /// <summary>
+        /// Command to set camera external NUC.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] extNuc()
+        {
+            byte[] returnCmd = CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetExternelNuc));
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
         /// This command to get the addres and size of desired snapshot.
         /// </summary>
         /// <param name="numberOfSnapshot"></param>
@@ -127,7 +149,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override List<byte[]> GetAutoNucTime()
         {
-            List<byte[]> returnCmd = new List<byte[]>() { CheckSumEvdebex.CheckSum(EvdebexCmd.GetNucInterval) };
+            List<byte[]> returnCmd = new List<byte[]>() { CheckSumOptix.CheckSum(EvdebexCmd.GetNucInterval) };
             return returnCmd;
         }
 
@@ -139,7 +161,7 @@ namespace BidentifieR100.Protocols
         public override byte[] GetCurrnetPallete()
         {
             byte[] queryPalletType = ConcatTool.Concat(EvdebexCmd.Pallette, EvdebexCmd.GetCurrentPalette);
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryPalletType);
+            byte[] returnCmd = CheckSumOptix.CheckSum(queryPalletType);
             return returnCmd;
         }
 
@@ -151,7 +173,7 @@ namespace BidentifieR100.Protocols
         public override byte[] GetFFCType()
         {
             byte[] queryNuceType = ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.GetNucType);
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryNuceType);
+            byte[] returnCmd = CheckSumOptix.CheckSum(queryNuceType);
             return returnCmd;
         }
 
@@ -176,7 +198,7 @@ namespace BidentifieR100.Protocols
         {
             byte[] data = new byte[] { Convert.ToByte(position) };
             byte[] queryResult = ConcatTool.Concat(EvdebexCmd.GetPositionName, data);
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryResult);
+            byte[] returnCmd = CheckSumOptix.CheckSum(queryResult);
             return returnCmd;
         }
 
@@ -187,7 +209,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] GetPositionStatus()
         {
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.GetPositionStatus);
+            byte[] returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.GetPositionStatus);
             return returnCmd;
         }
 
@@ -199,7 +221,7 @@ namespace BidentifieR100.Protocols
         public override byte[] GetReticle()
         {
             byte[] queryComand = ConcatTool.Concat(EvdebexCmd.ReticleType, EvdebexCmd.GetReticle);
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryComand);
+            byte[] returnCmd = CheckSumOptix.CheckSum(queryComand);
             return returnCmd;
         }
 
@@ -210,7 +232,18 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] GetReticleState()
         {
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.GetReticleState);
+            byte[] returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.GetReticleState);
+            return returnCmd;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Command to get the shutter type.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] GetShutterType()
+        {
+            byte[] returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.getShutterType);
             return returnCmd;
         }
 
@@ -231,6 +264,18 @@ namespace BidentifieR100.Protocols
 
         /// <inheritdoc />
         /// <summary>
+        /// No equivalent of this cmd found in flir.
+        /// </summary>
+        /// <returns></returns>
+        public override byte[] GetTotalSnapshotNumbers()
+        {
+            //Not implemented.
+            byte[] noData = new byte[] { 0x01 };
+            return noData;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
         /// Command get position type by number.
         /// </summary>
         /// <param name="input"></param>
@@ -239,7 +284,7 @@ namespace BidentifieR100.Protocols
         {
             byte[] data = new byte[] { Convert.ToByte(input) };
             byte[] queryResult = ConcatTool.Concat(EvdebexCmd.ReticleType, data);
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryResult);
+            byte[] returnCmd = CheckSumOptix.CheckSum(queryResult);
             return returnCmd;
         }
 
@@ -302,7 +347,7 @@ namespace BidentifieR100.Protocols
 
         private byte[] PaletteComands(byte[] argument)
         {
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(ConcatTool.Concat(EvdebexCmd.Pallette, argument));
+            byte[] returnCmd = CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.Pallette, argument));
             return returnCmd;
         }
 
@@ -339,6 +384,17 @@ namespace BidentifieR100.Protocols
             return returnCmd;
         }
 
+        /// <inheritdoc />
+        /// <summary>
+        /// Parser method to extract the data byte of a reply.
+        /// </summary>
+        /// <returns></returns>
+        public override byte ReturnedData(byte[] inputData)
+        {
+            byte returnedData = inputData[3];
+            return returnedData;
+        }
+
         public override bool ReturnedReticleState(byte[] reticleState)
         {
             bool readResult = false;
@@ -364,6 +420,17 @@ namespace BidentifieR100.Protocols
         {
             int reticleType = reticle[3] - 1;
             return reticleType;
+        }
+
+        /// <inheritdoc />
+        /// <summary>
+        /// Parser method to extract information from gotten shutter type command.
+        /// </summary>
+        /// <returns></returns>
+        public override int ReturnedShutterType(byte[] shutterType)
+        {
+            int ffcMode = shutterType[3];
+            return ffcMode;
         }
 
         /// <inheritdoc />
@@ -403,7 +470,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override List<byte[]> SetAutoNuc()
         {
-            List<byte[]> returnCmd = new List<byte[]>() { CheckSumEvdebex.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetAutoNuc)) };
+            List<byte[]> returnCmd = new List<byte[]>() { CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetAutoNuc)) };
             return returnCmd;
         }
 
@@ -457,7 +524,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override List<byte[]> SetExternalNuc()
         {
-            List<byte[]> returnCmd = new List<byte[]>() { CheckSumEvdebex.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetExternelNuc)) };
+            List<byte[]> returnCmd = new List<byte[]>() { CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetExternelNuc)) };
             return returnCmd;
         }
 
@@ -468,7 +535,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override List<byte[]> SetManualNuc()
         {
-            List<byte[]> returnCmd = new List<byte[]>() { CheckSumEvdebex.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetManualNuc)) };
+            List<byte[]> returnCmd = new List<byte[]>() { CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetManualNuc)) };
             return returnCmd;
         }
 
@@ -476,7 +543,7 @@ namespace BidentifieR100.Protocols
         {
             List<byte[]> returnCmd = new List<byte[]>();
             byte[] data = new byte[] { Convert.ToByte(value) };
-            returnCmd.Add(CheckSumEvdebex.CheckSum(ConcatTool.Concat(EvdebexCmd.SetNucInterval, data)));
+            returnCmd.Add(CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.SetNucInterval, data)));
             return returnCmd;
         }
 
@@ -505,7 +572,7 @@ namespace BidentifieR100.Protocols
             byte va = Convert.ToByte(position);
             byte[] arryUpBytes = new byte[] { header, Convert.ToByte(lenOfMessage), command, va };
 
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(ConcatTool.Concat(arryUpBytes, srcNameKomb));
+            byte[] returnCmd = CheckSumOptix.CheckSum(ConcatTool.Concat(arryUpBytes, srcNameKomb));
             return returnCmd;
         }
 
@@ -521,7 +588,7 @@ namespace BidentifieR100.Protocols
             byte[] data = new byte[] { Convert.ToByte(position) };
             byte[] finalPostionCommanShi = ConcatTool.Concat(
                 EvdebexCmd.setReticleCenter, data);
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(finalPostionCommanShi);
+            byte[] returnCmd = CheckSumOptix.CheckSum(finalPostionCommanShi);
             return returnCmd;
         }
 
@@ -534,7 +601,7 @@ namespace BidentifieR100.Protocols
         public override byte[] SetReticlePosition(int position)
         {
             byte[] getOnOffCommand = ConcatTool.Concat(EvdebexCmd.SetPositionStatus, Convert.ToByte(position));
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(getOnOffCommand);
+            byte[] returnCmd = CheckSumOptix.CheckSum(getOnOffCommand);
             return returnCmd;
         }
 
@@ -548,7 +615,7 @@ namespace BidentifieR100.Protocols
         {
             byte[] data = new byte[] { Convert.ToByte(index) };
             byte[] queryComand = ConcatTool.Concat(EvdebexCmd.ReticleType, data);
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(queryComand);
+            byte[] returnCmd = CheckSumOptix.CheckSum(queryComand);
             return returnCmd;
         }
 
@@ -576,7 +643,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] StatusRequest()
         {
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.statusRequest);
+            byte[] returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.statusRequest);
             return returnCmd;
         }
 
@@ -640,15 +707,15 @@ namespace BidentifieR100.Protocols
             switch (index)
             {
                 case 0:
-                    returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.setZoom1);
+                    returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.setZoom1);
                     break;
 
                 case 1:
-                    returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.setZoom2);
+                    returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.setZoom2);
                     break;
 
                 case 2:
-                    returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.setZoom3);
+                    returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.setZoom3);
                     break;
             }
             return returnCmd;
@@ -667,7 +734,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] UnlockBuffering()
         {
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.UnlockDeviceBuffer);
+            byte[] returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.UnlockDeviceBuffer);
             return returnCmd;
         }
 
@@ -678,7 +745,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] UnlockDirect()
         {
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.UnlockDeviceDirect);
+            byte[] returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.UnlockDeviceDirect);
             return returnCmd;
         }
 
@@ -688,9 +755,9 @@ namespace BidentifieR100.Protocols
         ///  other wise device wont talk to the system.
         /// </summary>
         /// <returns></returns>
-        public override byte[] EvdebexPass()
+        public override byte[] OptixPass()
         {
-            byte[] returnCmd = CheckSumEvdebex.CheckSum(EvdebexCmd.EvdebexPassword);
+            byte[] returnCmd = CheckSumOptix.CheckSum(EvdebexCmd.EvdebexPassword);
             return returnCmd;
         }
     }

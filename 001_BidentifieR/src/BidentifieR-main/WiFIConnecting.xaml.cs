@@ -4,10 +4,8 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows;
 using System.Windows.Controls;
-using OptixSDK.Communication;
+using EvdebexSDK.Communication;
 using BidentifieR100.Interfaces;
-using BidentifieR100.Tools;
-using BidentifieR100.Optix;
 using BidentifieR100.Protocols;
 using System.Timers;
 using SimpleWifi;
@@ -27,7 +25,7 @@ namespace BidentifieR100
         Commands Commands;
         MainWindow main;
         public ICommunication communication { get; set; }
-        OptixSDK.Communication.CommunicationRS232.RS232Comm rs232Config;
+        EvdebexSDK.Communication.CommunicationRS232.RS232Comm rs232Config;
         public IReceive receive { get; set; }
         BaudRate selectedBaudrate;
         private static Wifi wifi;
@@ -67,6 +65,7 @@ namespace BidentifieR100
                 if (listAP.SelectedItems.Count > 0)
                 {
                     string name = listAP.SelectedValue.ToString();
+                    main.hotspotDevName = name;
                     object item = listAP.SelectedItems[0];
                     List<AccessPoint> accessPoints = wifi.GetAccessPoints();
                     AccessPoint selectedAP = accessPoints.Where(x => x.Name == name).FirstOrDefault();

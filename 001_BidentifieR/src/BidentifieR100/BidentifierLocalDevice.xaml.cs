@@ -433,8 +433,8 @@ namespace BidentifieR100
               MessageBoxButton.YesNo, MessageBoxImage.Warning);
             if (dialog == MessageBoxResult.Yes)
             {
-                SSH.SendToMcuSsh(OptixCmd.SSH_STARTSTREAM_OFF, _mainWindow.sshClient);
-                string wificlient = SSH.SendToMcuSsh(OptixCmd.WIFI_CLIENT, _mainWindow.sshClient);
+                SSH.SendToMcuSsh(EvdebexCmd.SSH_STARTSTREAM_OFF, _mainWindow.sshClient);
+                string wificlient = SSH.SendToMcuSsh(EvdebexCmd.WIFI_CLIENT, _mainWindow.sshClient);
 
                 try
                 {

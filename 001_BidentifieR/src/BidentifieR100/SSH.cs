@@ -34,12 +34,12 @@ namespace BidentifieR100
                     if (command.Contains("websimulator"))
                     {
                         var commandRead1 = sshClient.RunCommand(command);
-                        if( command == OptixCmd.SSH_Status)
+                        if( command == EvdebexCmd.SSH_Status)
                         {
                             Thread.Sleep(3000);
                         }
                         Thread.Sleep(650);
-                        var commandRead = sshClient.RunCommand(OptixCmd.READ_SSH);
+                        var commandRead = sshClient.RunCommand(EvdebexCmd.READ_SSH);
                         output = commandRead.Result;
                         Debug.Print(" websim:" + output);
                     }

@@ -1,6 +1,6 @@
 using BidentifieR100.Interfaces;
-using BidentifieR100.Tools;
-using OptixSDK.Communication;
+using EvdebexSDK.Communication;
+using EvdebexSDK.SDKCore;
 using System.Diagnostics;
 
 
@@ -17,12 +17,12 @@ namespace BidentifieR100
             {
                 if (leftChecked)
                 {
-                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(OptixCmd.GetVerticalAlign), out result);
+                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(EvdebexCmd.GetVerticalAlign), out result);
                     value = (sbyte)(result[3]);
                 }
                 else
                 {
-                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(OptixCmd.GetVerticalAlign), out result);
+                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(EvdebexCmd.GetVerticalAlign), out result);
                     value = (sbyte)(result[4]);
                 }
                 return value;
@@ -37,12 +37,12 @@ namespace BidentifieR100
             {
                 if (leftChecked)
                 {
-                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(OptixCmd.GetHorizontalAlign), out result);
+                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(EvdebexCmd.GetHorizontalAlign), out result);
                     value = (sbyte)(result[3]);
                 }
                 else
                 {
-                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(OptixCmd.GetHorizontalAlign), out result);
+                    SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(EvdebexCmd.GetHorizontalAlign), out result);
                     value = (sbyte)(result[4]);
                 }
                 return value;
@@ -53,7 +53,7 @@ namespace BidentifieR100
         public static void SetXAlignValue(sbyte displayNum, sbyte value, ICommunication communication, IReceive receive)
         {
             byte[] send = new byte[] { (byte)displayNum, (byte)value };
-            SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(ConcatTool.Concat(OptixCmd.SetHAlignValue, send)), out result); 
+            SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.SetHAlignValue, send)), out result); 
             Debug.Print(displayNum.ToString() + " X =" + value.ToString());
             
         }
@@ -61,7 +61,7 @@ namespace BidentifieR100
         public static void SetYAlignValue(sbyte displayNum, sbyte value, ICommunication communication, IReceive receive)
         {
             byte[] send = new byte[] { (byte)displayNum, (byte)value };
-            SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(ConcatTool.Concat(OptixCmd.SetVAlignValue, send)), out result); 
+            SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.SetVAlignValue, send)), out result); 
             Debug.Print(displayNum.ToString() + " Y=" + value.ToString());
             
         }

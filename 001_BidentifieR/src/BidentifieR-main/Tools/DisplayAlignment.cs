@@ -1,7 +1,6 @@
-using BidentifieR100.Devices;
 using BidentifieR100.Interfaces;
 using BidentifieR100.Protocols;
-using OptixSDK.Communication;
+using EvdebexSDK.Communication;
 using System.Timers;
 
 namespace BidentifieR100

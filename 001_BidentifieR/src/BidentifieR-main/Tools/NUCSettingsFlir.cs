@@ -1,9 +1,7 @@
-using BidentifieR100.Behaviors;
 using BidentifieR100.Interfaces;
-using BidentifieR100.Optix;
 using BidentifieR100.Protocols;
-using BidentifieR100.Tools;
-using OptixSDK.Communication;
+using EvdebexSDK.Communication;
+using EvdebexSDK.SDKCore;
 using System;
 using System.Windows.Controls;
 

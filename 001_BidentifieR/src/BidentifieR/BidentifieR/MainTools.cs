@@ -10,8 +10,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using static BidentifieR100.Protocols.FlirComm;
-using static BidentifieR100.Protocols.EvdebexComm;
-using static BidentifieR100.EvdebexCmd;
+using static EvdebexCmd;
 using BidentifieR100.Properties;
 using EvdebexSDK.SDKCore;
 using System.Collections.Concurrent;
@@ -336,6 +335,12 @@ namespace BidentifieR100
 
                     mainWindow.lat_txt.Content = "Lat:" + latLngArray[0];
                     mainWindow.lng_txt.Content = "Lon:" + latLngArray[1];
+                    GetCurrentPallete();
+                    GetGpsCondition();
+                    deviceId = DeviceID();
+                    ChangeDeviceImage();
+                    nucSettingsFlir = new NUCSettingsFlir(mainWindow, communication, commands);
+                    nucSettingsFlir.StartUpCheck();
                     if (flagStatus)
                     {
                         flag = true;

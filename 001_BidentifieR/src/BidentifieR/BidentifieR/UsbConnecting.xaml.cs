@@ -97,7 +97,7 @@ namespace BidentifieR100
                 SendReceive.Connect(communication);
                 Thread.Sleep(150);
                 byte[] result;
-                SendReceive.SendAndReceive(communication, receive, CheckSumEvdebex.CheckSum(EvdebexCmd.statusRequest), out result);
+                SendReceive.SendAndReceive(communication, receive, CheckSumOptix.CheckSum(EvdebexCmd.statusRequest), out result);
                 Thread.Sleep(150);
                 Commands = new FlirComm();
             }

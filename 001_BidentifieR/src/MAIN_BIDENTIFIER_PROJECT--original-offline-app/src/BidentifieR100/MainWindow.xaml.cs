@@ -34,6 +34,7 @@ using MediaPlayer = LibVLCSharp.Shared.MediaPlayer;
 using System.Diagnostics;
 using BidentifieR100.Interfaces;
 using BidentifieR100.Protocols;
+using EvdebexSDK.SDKCore;
 
 namespace BidentifieR100
 {
@@ -2010,7 +2011,7 @@ namespace BidentifieR100
         {
             if (localBtn.IsChecked == true)
             {
-                _MainTools.PaletteSelected(CheckSumEvdebex.CheckSum(EvdebexCmd.setBlackHot));
+                _MainTools.PaletteSelected(CheckSumOptix.CheckSum(EvdebexCmd.setBlackHot));
             }
             else if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
             {
@@ -2022,7 +2023,7 @@ namespace BidentifieR100
         {
             if (localBtn.IsChecked == true)
             {
-                _MainTools.PaletteSelected(CheckSumEvdebex.CheckSum(EvdebexCmd.setWhiteHot));
+                _MainTools.PaletteSelected(CheckSumOptix.CheckSum(EvdebexCmd.setWhiteHot));
             }
             else if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
             {

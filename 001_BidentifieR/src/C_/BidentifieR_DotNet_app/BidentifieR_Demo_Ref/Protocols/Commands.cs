@@ -1,4 +1,3 @@
-using BidentifieR100.Service;
 using System.Collections.Generic;
 
 namespace BidentifieR100.Protocols
@@ -10,7 +9,7 @@ namespace BidentifieR100.Protocols
 
         public byte[] CheckDeviceID()
         {
-            byte[] checkDeviceID = CheckSumOptix.CheckSum(OptixCmd.checkDeviceType);
+            byte[] checkDeviceID = CheckSumOptix.CheckSum(EvdebexCmd.checkDeviceType);
             return checkDeviceID;
         }
 
@@ -18,13 +17,13 @@ namespace BidentifieR100.Protocols
         
         public byte[] ReticleOff()
         {
-            byte[] reticle = CheckSumOptix.CheckSum(OptixCmd.setReticleOff);
+            byte[] reticle = CheckSumOptix.CheckSum(EvdebexCmd.setReticleOff);
             return reticle;
         }
 
         public byte[] ReticleOn()
         {
-            byte[] reticle = CheckSumOptix.CheckSum(OptixCmd.setReticleOn);
+            byte[] reticle = CheckSumOptix.CheckSum(EvdebexCmd.setReticleOn);
             return reticle;
         }
 

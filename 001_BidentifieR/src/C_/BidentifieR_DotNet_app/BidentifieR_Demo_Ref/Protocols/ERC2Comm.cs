@@ -1,4 +1,3 @@
-using BidentifieR100.Service;
 using System;
 using System.Collections.Generic;
 
@@ -14,7 +13,7 @@ namespace BidentifieR100.Protocols
 
         public override byte[] GetReticleState()
         {
-            byte[] state = CheckSumOptix.CheckSum(OptixCmd.statusRequest);
+            byte[] state = CheckSumOptix.CheckSum(EvdebexCmd.statusRequest);
             return state;
         }
 
@@ -84,7 +83,7 @@ namespace BidentifieR100.Protocols
 
         public override byte[] GetCurrnetPallete()
         {
-            byte[] state = CheckSumOptix.CheckSum(OptixCmd.statusRequest);
+            byte[] state = CheckSumOptix.CheckSum(EvdebexCmd.statusRequest);
             return state;
         }
 
@@ -158,11 +157,11 @@ namespace BidentifieR100.Protocols
             byte[] palette = new byte[0];
             if (comboIthems == 0)
             {
-                palette = PaletteCommands(OptixCmd.setWhiteHot);
+                palette = PaletteCommands(EvdebexCmd.setWhiteHot);
             }
             if (comboIthems == 1)
             {
-                palette = PaletteCommands(OptixCmd.setBlackHot);
+                palette = PaletteCommands(EvdebexCmd.setBlackHot);
             }
             return palette;
         }
@@ -207,13 +206,13 @@ namespace BidentifieR100.Protocols
             {
 
                 case 0:
-                    zoom = CheckSumOptix.CheckSum(OptixCmd.setZoom1);
+                    zoom = CheckSumOptix.CheckSum(EvdebexCmd.setZoom1);
                     break;
                 case 1:
-                    zoom = CheckSumOptix.CheckSum(OptixCmd.setZoom2);
+                    zoom = CheckSumOptix.CheckSum(EvdebexCmd.setZoom2);
                     break;
                 case 2:
-                    zoom = CheckSumOptix.CheckSum(OptixCmd.setZoom3);
+                    zoom = CheckSumOptix.CheckSum(EvdebexCmd.setZoom3);
                     break;
             }
             return zoom;

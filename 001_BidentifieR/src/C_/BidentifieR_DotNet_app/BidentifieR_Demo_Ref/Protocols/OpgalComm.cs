@@ -1,4 +1,3 @@
-using BidentifieR100.Service;
 using System;
 using System.Collections.Generic;
 
@@ -78,7 +77,7 @@ namespace BidentifieR100.Protocols
             List<byte[]> setExternalNuc = new List<byte[]>()
             {
                 OpgalCmd.maintenance,
-                CheckSumOptix.CheckSum(OptixCmd.setAutoNUCOff)
+                CheckSumOptix.CheckSum(EvdebexCmd.setAutoNUCOff)
             };
             return setExternalNuc;
         }
@@ -99,7 +98,7 @@ namespace BidentifieR100.Protocols
             List<byte[]> setAutoNuc = new List<byte[]>()
             {
                 OpgalCmd.maintenance,
-                CheckSumOptix.CheckSum(OptixCmd.setAutoNUCOn)
+                CheckSumOptix.CheckSum(EvdebexCmd.setAutoNUCOn)
             };
             return setAutoNuc;
         }
@@ -147,7 +146,7 @@ namespace BidentifieR100.Protocols
 
         public override byte[] GetShutterType()
         {
-            byte[] shutterStatus = OptixCmd.getShutterType;
+            byte[] shutterStatus = EvdebexCmd.getShutterType;
             return shutterStatus;
         }
 
@@ -217,10 +216,10 @@ namespace BidentifieR100.Protocols
             switch (comboIthems)
             {
                 case 0:
-                    palette = CheckSumOptix.CheckSum(OptixCmd.setWhiteHot);
+                    palette = CheckSumOptix.CheckSum(EvdebexCmd.setWhiteHot);
                     break;
                 case 1:
-                    palette = CheckSumOptix.CheckSum(OptixCmd.setBlackHot);
+                    palette = CheckSumOptix.CheckSum(EvdebexCmd.setBlackHot);
                     break;
             }
             return palette;
@@ -240,7 +239,7 @@ namespace BidentifieR100.Protocols
         public override byte[] SetReticleCenter(int position)
         {
             byte[] getReticlePosition = new byte[1];
-             byte[] sss = CheckSumOptix.CheckSum(ConcatTool.Concat(OptixCmd.setReticleCenter, getReticlePosition));
+             byte[] sss = CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.setReticleCenter, getReticlePosition));
             return sss;
 
         }
@@ -252,13 +251,13 @@ namespace BidentifieR100.Protocols
             {
 
                 case 0:
-                    zoom = OptixCmd.setZoom1;
+                    zoom = EvdebexCmd.setZoom1;
                     break;
                 case 1:
-                    zoom = OptixCmd.setZoom2;
+                    zoom = EvdebexCmd.setZoom2;
                     break;
                 case 2:
-                    zoom = OptixCmd.setZoom3;
+                    zoom = EvdebexCmd.setZoom3;
                     break;
             }
             byte[] sel_zoom = CheckSumOptix.CheckSum(zoom);

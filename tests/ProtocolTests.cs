@@ -1,0 +1,63 @@
+using System.Linq;
+using BidentifieR100.Protocols;
+using Xunit;
+
+namespace BidentifieR.Tests
+{
+    /// <summary>
+    /// The rules the protocols rest on: checksums, FlirComm's frames and the reply readers.
+    /// </summary>
+    public class ProtocolTests
+    {
+        /// <summary>
+        /// The three checksums against the bytes precomputed in the command tables.
+        /// </summary>
+        [Fact]
+        public void ChecksumsMatchThePrecomputedClosingBytes()
+        {
+            foreach (byte[] cmd in new[] { EvdebexCmd.accUpPos, EvdebexCmd.accDownPos, EvdebexCmd.accLeftPos, EvdebexCmd.accRightPos, EvdebexCmd.accGet })
+            {
+                Assert.Equal(cmd, CheckSumOptix.CheckSum(cmd.Take(4).ToArray()));
+            }
+            foreach (byte[] cmd in new[] { OpgalCmd.operational, OpgalCmd.maintenance, OpgalCmd.NUC, OpgalCmd.setReticleMiddle })
+            {
+                Assert.Equal(cmd, CheckSumOpgal.CheckSum(cmd.Take(cmd.Length - 1).ToArray()));
+            }
+            Assert.Equal(new byte[] { 170, 218 }, CheckSumFlir.CheckSum(FlirCmd.DO_FFC, 6));
+        }
+
+        /// <summary>
+        /// FlirComm's frames: Flir frames with CRCs, and Evdebex frames chosen by index.
+        /// </summary>
+        [Fact]
+        public void FlirCommBuildsItsFrames()
+        {
+            FlirComm flir = new FlirComm();
+            Assert.Equal(new byte[] { 0x6E, 0x00, 0x00, 0x82, 0x00, 0x02, 0xAA, 0xC3, 0x16, 0x00, 0xA9, 0xD5 }, flir.TakeSnapshot());
+            Assert.Equal(new byte[] { 0x6E, 0x00, 0x00, 0x72, 0x00, 0x02, 0x49, 0x91, 0x00, 0x01, 0x10, 0x21 }, flir.SetVideoStandard(0x01));
+            Assert.Equal(new byte[] { 0xE6, 0x05, 0x09, 0x00, 0xEA }, flir.Zoom(1));
+            Assert.Empty(flir.Zoom(3));
+            Assert.Equal(new byte[] { 0xE6, 0x05, 0x32, 0x04, 0xD5 }, flir.Palette(2));
+            Assert.Empty(flir.Palette(5));
+            Assert.Equal(new byte[] { 0xE6, 0x07, 0x37, 0x02, 0x41, 0x42, 0xD7 }, flir.SetPositionName(2, "AB"));
+        }
+
+        /// <summary>
+        /// The reply readers take their value from the right byte of a reply.
+        /// </summary>
+        [Fact]
+        public void ReplyReadersTakeTheRightByte()
+        {
+            Assert.Equal(2, new FlirComm().ReturnedReticleType(new byte[] { 0xE6, 0x05, 0x1D, 0x03, 0x00 }));
+            OpgalComm opgal = new OpgalComm();
+            Assert.Equal(3, opgal.ReturnedReticleType(new byte[] { 0xA9, 0x05, 0xA5, 0x03, 0x00 }));
+            Assert.Equal(4, opgal.ReturnedReticleType(new byte[] { 0xA9, 0x05, 0xA5, 0xFF, 0x00 }));
+            Assert.Equal(-1, opgal.ReturnedReticleType(new byte[0]));
+            ERC2Comm erc = new ERC2Comm();
+            Assert.True(erc.ReturnedReticleState(new byte[] { 0xA8, 0x06, 0x16, 0x04, 0x00 }));
+            Assert.False(erc.ReturnedReticleState(new byte[] { 0xA8, 0x06, 0x16, 0x0B, 0x00 }));
+            Assert.Equal(1, erc.ReturnPaletteValue(new byte[] { 0xA8, 0x06, 0x16, 0x02, 0x00 }));
+            Assert.Equal(0, erc.ReturnPaletteValue(new byte[] { 0xA8, 0x06, 0x16, 0x05, 0x00 }));
+        }
+    }
+}
