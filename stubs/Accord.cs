@@ -2,8 +2,8 @@
 // Accord.Video.FFMPEG (Accord.* is not served on NuGet here). Written from the calls in MainWindow's
 // cable video (PlayUsbVideo, GetVideoDevices, Record, snapshots_Click, VideoSource_NewFrame,
 // OpenVideoSource, CloseCurrentVideoSource), with only the members they use:
-// - one capture device, "AV TO USB", with a 640x480 capability; while started it sends blank frames
-//   at its frame rate;
+// - one capture device, "AV TO USB", with three capabilities (720x576, 720x480, 640x480), as a
+//   composite capture device offers; while started it sends blank frames at its frame rate;
 // - the player keeps and paints the last frame; GetCurrentVideoFrame returns a copy of it;
 // - the writer does not encode MPEG-4: the opened file gets a plain frame sequence, three Int32
 //   (width, height, frame rate) and then, for each frame, an Int32 length and that many PNG bytes.
@@ -142,7 +142,12 @@ namespace Accord.Video.DirectShow
         public event NewFrameEventHandler NewFrame;
 
         /// <summary>What the device offers.</summary>
-        public VideoCapabilities[] VideoCapabilities { get; } = { new VideoCapabilities(new Size(640, 480), 30) };
+        public VideoCapabilities[] VideoCapabilities { get; } =
+        {
+            new VideoCapabilities(new Size(720, 576), 25),
+            new VideoCapabilities(new Size(720, 480), 30),
+            new VideoCapabilities(new Size(640, 480), 30)
+        };
 
         /// <summary>The capability to use; the first one when null.</summary>
         public VideoCapabilities VideoResolution { get; set; }

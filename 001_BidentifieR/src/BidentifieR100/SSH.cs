@@ -72,7 +72,7 @@ namespace BidentifieR100
                     sftp.Connect();
                     using (var file = File.OpenWrite(fullPathMediaFolder + "playlist.txt"))
                     {
-                        sftp.DownloadFile("/home/user/bidentifier/playlist.txt", file);
+                        sftp.DownloadFile("/bdr/playlist.txt", file);
                     }
 
                     sftp.Disconnect();

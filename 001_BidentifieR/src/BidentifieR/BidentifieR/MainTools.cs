@@ -213,12 +213,12 @@ namespace BidentifieR100
                 {
                     if (result[4] == 0x01)
                     {
-                        mainWindow.gps_btn.Content = "GPS OFF";
+                        mainWindow.GPSState = "GPS OFF";
                         mainWindow._gps = false;
                     }
                     if (result[4] == 0x02)
                     {
-                        mainWindow.gps_btn.Content = "GPS ON";
+                        mainWindow.GPSState = "GPS ON";
                         mainWindow._gps = true;
                     }
                 }

@@ -1069,11 +1069,13 @@ namespace BidentifieR100
                     {
                         GPS_Enable = true;
                         DMC_Enable = true;
+                        LockState = "Target Lock ON";
                     }
                     else
                     {
                         GPS_Enable = false;
                         DMC_Enable = false;
+                        LockState = "Target Lock OFF";
                     }
                 }
                 if (status[4] == 0x01)
