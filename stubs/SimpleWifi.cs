@@ -1,7 +1,7 @@
 // Stand-in for SimpleWifi (not served on NuGet here): a small working replacement on Windows'
 // `netsh wlan`, written from the calls in WiFIConnecting (the hotspot), BidentifierLocalDevice
 // (joining the router) and MainWindow.ExitApp, with only the members they use: list the networks;
-// add a profile with the WPA2 key, then connect; read the interface state; disconnect.
+// add a profile with the WPA2 key, then connect and wait for the interface; read the interface state; disconnect.
 // The output of netsh is read as English ("SSID n : name", "State : connected").
 using System;
 using System.Collections.Generic;
@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Security;
 using System.Text.RegularExpressions;
+using System.Threading;
 
 namespace SimpleWifi
 {
@@ -86,7 +87,7 @@ namespace SimpleWifi
         /// <summary>The network's SSID.</summary>
         public string Name { get; }
 
-        /// <summary>Adds a WPA2-PSK profile with the request's password, then asks to connect; true when netsh accepted both.</summary>
+        /// <summary>Adds a WPA2-PSK profile with the request's password, then asks to connect; true when the interface is connected within 20 seconds.</summary>
         public bool Connect(AuthRequest request)
         {
             string name = SecurityElement.Escape(Name);
@@ -104,6 +105,15 @@ namespace SimpleWifi
                 File.WriteAllText(file, profile);
                 Netsh.Run("wlan add profile filename=\"" + file + "\" user=current");
                 Netsh.Run("wlan connect name=\"" + Name + "\" ssid=\"" + Name + "\"");
+                Stopwatch watch = Stopwatch.StartNew();
+                while (new Wifi().ConnectionStatus != WifiStatus.Connected)
+                {
+                    if (watch.ElapsedMilliseconds > 20000)
+                    {
+                        return false;
+                    }
+                    Thread.Sleep(500);
+                }
                 return true;
             }
             catch (Exception exc)

@@ -43,6 +43,36 @@ namespace BidentifieR.Tests
         }
 
         /// <summary>
+        /// Position frames carry their own command and the position asked for.
+        /// </summary>
+        [Fact]
+        public void PositionFramesCarryTheirCommandAndPosition()
+        {
+            Assert.Equal(CheckSumOptix.CheckSum(new byte[] { 0xE6, 0x05, 0x3F, 0x02 }), new FlirComm().GetTypeofPosition(2));
+            Assert.Equal(CheckSumOptix.CheckSum(new byte[] { 0xE6, 0x05, 0x05, 0x03 }), new OpgalComm().SetReticleCenter(3));
+        }
+
+        /// <summary>
+        /// The stand-by, power and display commands sent over SSH carry the same frames as the cable ones.
+        /// </summary>
+        [Fact]
+        public void ShellCommandsCarryTheCableFrames()
+        {
+            (byte[] Frame, string Shell)[] pairs =
+            {
+                (EvdebexCmd.DeviceStandByOn, EvdebexCmd.SSH_GET_STANDBY_ON),
+                (EvdebexCmd.DeviceStandByOff, EvdebexCmd.SSH_GET_STANDBY_OFF),
+                (EvdebexCmd.GetStandByStatus, EvdebexCmd.SSH_GET_STANDBY_GET),
+                (EvdebexCmd.DeviceTurnOff, EvdebexCmd.SSH_DEVICE_OFF),
+                (EvdebexCmd.DISPLAY_TURN_ON, EvdebexCmd.SSH_DISPLAY_ON),
+            };
+            foreach ((byte[] frame, string shell) in pairs)
+            {
+                Assert.Equal(System.Convert.ToHexString(frame), shell.Split(' ').Last(), true);
+            }
+        }
+
+        /// <summary>
         /// The reply readers take their value from the right byte of a reply.
         /// </summary>
         [Fact]

@@ -283,7 +283,7 @@ namespace BidentifieR100.Protocols
         public override byte[] GetTypeofPosition(int input)
         {
             byte[] data = new byte[] { Convert.ToByte(input) };
-            byte[] queryResult = ConcatTool.Concat(EvdebexCmd.ReticleType, data);
+            byte[] queryResult = ConcatTool.Concat(EvdebexCmd.GetTypeofPosition, data);
             byte[] returnCmd = CheckSumOptix.CheckSum(queryResult);
             return returnCmd;
         }

@@ -198,7 +198,7 @@ public class EvdebexCmd
     public static string SSH_GET_NUC = "/home/user/bidentifier/websimulator.py e605310000";
     public static string SSH_GET_NUC_INTERVAL = "/home/user/bidentifier/websimulator.py e605300000";
 
-    public static string SSH_GET_STANDBY_ON = "/home/user/bidentifier/websimulator.py e605520200";
+    public static string SSH_GET_STANDBY_ON = "/home/user/bidentifier/websimulator.py e605520100";
     public static string SSH_GET_STANDBY_OFF = "/home/user/bidentifier/websimulator.py e605520300";
     public static string SSH_GET_STANDBY_GET = "/home/user/bidentifier/websimulator.py e605520000";
     public static string SSH_DEVICE_ON = "/home/user/bidentifier/websimulator.py e605530100";

@@ -58,7 +58,7 @@ namespace BidentifieR100
             }
             catch { MessageBox.Show("Please, turn on wifi device!", "Error"); }
         }
-        private void ConnectWiFi()
+        private bool ConnectWiFi()
         {
             try
             {
@@ -74,17 +74,23 @@ namespace BidentifieR100
                         string pass = "";
                         pass = GeneratePassword(name);
                         bool stat = connectToWiFi(selectedAP, pass);
+                        return stat;
                     }
                 }
             }
             catch (Exception exc) { MessageBox.Show(exc.ToString()); }
+            return false;
         }
         private void Wifi()
         {
             try
             {
                 if (wifi.ConnectionStatus == WifiStatus.Connected) { wifi.Disconnect(); }//Отключусь от интернет-сети
-                ConnectWiFi();  //Подключение к BidentifieR сети
+                if (!ConnectWiFi())  //Подключение к BidentifieR сети
+                {
+                    System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
+                    return;
+                }
 
                 System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
                 while (wifi.ConnectionStatus != WifiStatus.Connected)  //Бесконечный цикл для проверки наличия подключения

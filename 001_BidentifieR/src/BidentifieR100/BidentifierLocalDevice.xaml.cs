@@ -203,6 +203,7 @@ namespace BidentifieR100
             var downloadTasks = new List<Task>();
             this.scanning = true;
             this.devices.Clear();
+            this.searchedDevices.Clear();
             conf.Devices.Clear();
             _configurator.Write(path, conf);
 

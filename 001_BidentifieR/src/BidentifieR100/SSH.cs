@@ -70,7 +70,7 @@ namespace BidentifieR100
                 try
                 {
                     sftp.Connect();
-                    using (var file = File.OpenWrite(fullPathMediaFolder + "playlist.txt"))
+                    using (var file = File.Create(fullPathMediaFolder + "playlist.txt"))
                     {
                         sftp.DownloadFile("/bdr/playlist.txt", file);
                     }

@@ -105,7 +105,7 @@ namespace BidentifieR100
             }
             catch (Exception)
             {
-              throw;
+                System.Windows.MessageBox.Show("Cannot set Auto Nuc time interval");
             }
         }
 

@@ -443,7 +443,7 @@ namespace BidentifieR100
 
             if (!init)
             {
-                Task<bool> t = Task.Factory.StartNew(() => SendReceive.SendAndReceive(communication, receive, numArray, out result));
+                Task<bool> t = Task.Factory.StartNew(() => SendReceive.SendAndReceive(communication, receive, numArray, out byte[] paletteResult));
 
             }
         }
@@ -487,7 +487,7 @@ namespace BidentifieR100
             if (!init)
             {
                 byte[] numArray = commands.Zoom(mainWindow.slide.Value);
-                Task<bool> t = Task.Factory.StartNew(() => SendReceive.SendAndReceive(communication, textReceive, numArray, out result));
+                Task<bool> t = Task.Factory.StartNew(() => SendReceive.SendAndReceive(communication, textReceive, numArray, out byte[] zoomResult));
                 
             }
         }

@@ -38,7 +38,7 @@ namespace BidentifieR100
         {
             try
             {
-                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                Application.Current.Dispatcher.Invoke(new Action(() =>
                 {
                    
                     main.rs232Config = null;

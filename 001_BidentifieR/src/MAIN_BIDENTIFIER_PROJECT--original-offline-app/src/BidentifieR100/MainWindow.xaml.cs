@@ -303,8 +303,8 @@ namespace BidentifieR100
                     {
                         sshClient.SendKeepAlive();
                         string result = SSH.SendToMcuSsh(EvdebexCmd.SSH_Status, sshClient);
-                        string[] status = CommandParser(result);
-                        if (!status[3].Contains(""))
+                        string[] status = CommandParser(result ?? "");
+                        if (status.Length < 4 || !status[3].Equals("01"))
                         {
                             DisableEnableUIElements(false);
                             DispacherTimer(false);
@@ -805,6 +805,7 @@ namespace BidentifieR100
                 videoSource.VideoResolution = vcarr[videoResolutionIndex];
                 framerate = videoSource.VideoCapabilities[index].AverageFrameRate;
 
+                videoSource.NewFrame -= new NewFrameEventHandler(VideoSource_NewFrame);
                 videoSource.NewFrame += new NewFrameEventHandler(VideoSource_NewFrame);
                 OpenVideoSource(videoSource);
             }
@@ -1001,7 +1002,7 @@ namespace BidentifieR100
                     {
                         client.Connect();
                         sshCommand = client.CreateCommand(command);
-                        sshCommand.BeginExecute();
+                        sshCommand.Execute();
                     }
                     finally
                     {
@@ -1843,7 +1844,12 @@ namespace BidentifieR100
                 {
                     if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
                     {
-                        byte interval = Convert.ToByte(TimeIntervalText.Text);
+                        byte interval;
+                        if (!byte.TryParse(TimeIntervalText.Text, out interval))
+                        {
+                            MessageBox.Show("Ivalid Time");
+                            return;
+                        }
                         string cmd = string.Format("/home/user/bidentifier/websimulator.py e60530{0:X2}00", interval);
                         SSH.SendToMcuSsh(cmd, sshClient);
                     }

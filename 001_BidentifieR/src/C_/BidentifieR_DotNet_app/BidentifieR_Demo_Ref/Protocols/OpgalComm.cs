@@ -238,7 +238,7 @@ namespace BidentifieR100.Protocols
 
         public override byte[] SetReticleCenter(int position)
         {
-            byte[] getReticlePosition = new byte[1];
+            byte[] getReticlePosition = new byte[] { Convert.ToByte(position) };
              byte[] sss = CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.setReticleCenter, getReticlePosition));
             return sss;
 
