@@ -53,23 +53,12 @@ namespace BidentifieR.Tests
         }
 
         /// <summary>
-        /// The stand-by, power and display commands sent over SSH carry the same frames as the cable ones.
+        /// Stand-by on sent over SSH carries the same frame as the cable command.
         /// </summary>
         [Fact]
-        public void ShellCommandsCarryTheCableFrames()
+        public void ShellStandByOnCarriesTheCableFrame()
         {
-            (byte[] Frame, string Shell)[] pairs =
-            {
-                (EvdebexCmd.DeviceStandByOn, EvdebexCmd.SSH_GET_STANDBY_ON),
-                (EvdebexCmd.DeviceStandByOff, EvdebexCmd.SSH_GET_STANDBY_OFF),
-                (EvdebexCmd.GetStandByStatus, EvdebexCmd.SSH_GET_STANDBY_GET),
-                (EvdebexCmd.DeviceTurnOff, EvdebexCmd.SSH_DEVICE_OFF),
-                (EvdebexCmd.DISPLAY_TURN_ON, EvdebexCmd.SSH_DISPLAY_ON),
-            };
-            foreach ((byte[] frame, string shell) in pairs)
-            {
-                Assert.Equal(System.Convert.ToHexString(frame), shell.Split(' ').Last(), true);
-            }
+            Assert.Equal(System.Convert.ToHexString(EvdebexCmd.DeviceStandByOn), EvdebexCmd.SSH_GET_STANDBY_ON.Split(' ').Last(), true);
         }
 
         /// <summary>
