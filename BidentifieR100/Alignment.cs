@@ -6,7 +6,7 @@ using System.Diagnostics;
 
 namespace BidentifieR100
 {
-    public static class Alighment
+    public static class Alignment
     {
         static byte[] result = new byte[] { };
 

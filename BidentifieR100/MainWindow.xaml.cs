@@ -1728,7 +1728,7 @@ namespace BidentifieR100
                                     Thread.Sleep(100);
                                     DissmissUsb();
                                     Thread.Sleep(150);
-                                    WiFIConnecting ipConnection = new WiFIConnecting(this);
+                                    WiFiConnecting ipConnection = new WiFiConnecting(this);
                                     ipConnection.Show();
                                 }
                                 else

@@ -11,10 +11,10 @@ namespace BidentifieR100
     /// <summary>
     /// Interaction logic for PasswordWindow.xaml
     /// </summary>
-    public partial class PasswordWindiow : Window
+    public partial class PasswordWindow : Window
     {
        
-        public PasswordWindiow()
+        public PasswordWindow()
         {
             InitializeComponent();
         }

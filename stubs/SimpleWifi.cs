@@ -1,5 +1,5 @@
 // Stand-in for SimpleWifi (not served on NuGet here): a small working replacement on Windows'
-// `netsh wlan`, written from the calls in WiFIConnecting (the hotspot), BidentifierLocalDevice
+// `netsh wlan`, written from the calls in WiFiConnecting (the hotspot), BidentifierLocalDevice
 // (joining the router) and MainWindow.ExitApp, with only the members they use: list the networks;
 // add a profile with the WPA2 key, then connect and wait for the interface; read the interface state; disconnect.
 // The output of netsh is read as English ("SSID n : name", "State : connected").

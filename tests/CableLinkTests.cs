@@ -10,7 +10,7 @@ using Xunit;
 namespace BidentifieR.Tests
 {
     /// <summary>
-    /// The cable link as MainTools and Alighment use it: CommunicationRS232, SendReceive and the readers,
+    /// The cable link as MainTools and Alignment use it: CommunicationRS232, SendReceive and the readers,
     /// with the test playing the device at the other end of a socat cable.
     /// </summary>
     public class CableLinkTests
@@ -65,24 +65,24 @@ namespace BidentifieR.Tests
         }
 
         /// <summary>
-        /// Alighment reads the left value from result[3] and the right one from result[4], and sends set frames with their checksum.
+        /// Alignment reads the left value from result[3] and the right one from result[4], and sends set frames with their checksum.
         /// </summary>
         [Fact]
-        public void AlighmentGetsAndSetsThroughTheLink()
+        public void AlignmentGetsAndSetsThroughTheLink()
         {
             using Cable cable = new Cable();
             ReceiveOX receive = new ReceiveOX();
 
             Task<byte[]> device = cable.Answer(CheckSumOptix.CheckSum(new byte[] { 0xE6, 0x06, 0x39, 0x03, 0xFB }));
-            Assert.Equal(3, Alighment.GetVerticalAlignment(true, cable.Link, receive));
+            Assert.Equal(3, Alignment.GetVerticalAlignment(true, cable.Link, receive));
             Assert.Equal(new byte[] { 0xE6, 0x05, 0x39, 0x00, 0xDA }, device.Result);
 
             device = cable.Answer(CheckSumOptix.CheckSum(new byte[] { 0xE6, 0x06, 0x38, 0x03, 0xFB }));
-            Assert.Equal(-5, Alighment.GetHorizontalAlignment(false, cable.Link, receive));
+            Assert.Equal(-5, Alignment.GetHorizontalAlignment(false, cable.Link, receive));
             Assert.Equal(new byte[] { 0xE6, 0x05, 0x38, 0x00, 0xDB }, device.Result);
 
             device = cable.Answer(CheckSumOptix.CheckSum(new byte[] { 0xE6, 0x05, 0x41, 0x01 }));
-            Alighment.SetXAlignValue(1, -5, cable.Link, receive);
+            Alignment.SetXAlignValue(1, -5, cable.Link, receive);
             Assert.Equal(new byte[] { 0xE6, 0x06, 0x41, 0x01, 0xFB, 0x5B }, device.Result);
         }
     }

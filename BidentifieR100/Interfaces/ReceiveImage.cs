@@ -4,10 +4,10 @@ using System.Collections.Generic;
 
 namespace BidentifieR100.Interfaces
 {
-    internal class RecieveImage : IReceive
+    internal class ReceiveImage : IReceive
     {
         /// <inheritdoc />
-        public RecieveImage()
+        public ReceiveImage()
         {
         }
 

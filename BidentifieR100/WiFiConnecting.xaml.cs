@@ -17,9 +17,9 @@ using Clipboard = System.Windows.Clipboard;
 namespace BidentifieR100
 {
     /// <summary>
-    /// Interaction logic for WiFIConnecting.xaml
+    /// Interaction logic for WiFiConnecting.xaml
     /// </summary>
-    public partial class WiFIConnecting : Window
+    public partial class WiFiConnecting : Window
     {
         public int BaudRate = 0;
         Commands Commands;
@@ -29,7 +29,7 @@ namespace BidentifieR100
         public IReceive receive { get; set; }
         BaudRate selectedBaudrate;
         private static Wifi wifi;
-        public WiFIConnecting(MainWindow _MainWindow)
+        public WiFiConnecting(MainWindow _MainWindow)
         {
             InitializeComponent();
             receive = new ReceiveOX();
