@@ -335,7 +335,7 @@ namespace BidentifieR100
 
                     mainWindow.lat_txt.Content = "Lat:" + latLngArray[0];
                     mainWindow.lng_txt.Content = "Lon:" + latLngArray[1];
-                    GetCurrentPallete();
+                    GetCurrentPalette();
                     GetGpsCondition();
                     deviceId = DeviceID();
                     ChangeDeviceImage();
@@ -378,11 +378,11 @@ namespace BidentifieR100
         /// <summary>
         /// Get current pallette
         /// </summary>
-        private void GetCurrentPallete()
+        private void GetCurrentPalette()
         {
             try
             {
-                byte[] cmd = commands.GetCurrnetPallete();
+                byte[] cmd = commands.GetCurrentPalette();
                 SendReceive.SendAndReceive(communication, receive, cmd, out result);
                 if (result == null)
                 {

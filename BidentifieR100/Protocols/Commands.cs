@@ -49,17 +49,17 @@ namespace BidentifieR100.Protocols
 
         public abstract byte[] DoNuc();
 
-        public abstract byte[] DowloadImage(byte[] addresImg, byte[] buffSizeImg);
+        public abstract byte[] DownloadImage(byte[] addressImg, byte[] buffSizeImg);
 
         public abstract byte[] EraseAllSnapshot();
 
         public abstract byte[] extNuc();
 
-        public abstract byte[] GetAddresSizeSelectedSnapshot(byte numberOfSnapshot);
+        public abstract byte[] GetAddressSizeSelectedSnapshot(byte numberOfSnapshot);
 
         public abstract List<byte[]> GetAutoNucTime();
 
-        public abstract byte[] GetCurrnetPallete();
+        public abstract byte[] GetCurrentPalette();
 
         public abstract byte[] GetFFCType();
 
@@ -79,15 +79,15 @@ namespace BidentifieR100.Protocols
 
         public abstract byte[] GetTypeofPosition(int position);
 
-        public abstract byte[] GetVideoStandart();
+        public abstract byte[] GetVideoStandard();
 
         public abstract byte[] ManualBright();
 
-        public abstract byte[] Palette(int comboIthems);
+        public abstract byte[] Palette(int comboItem);
 
         public abstract byte[] PlaybackSnapshot(byte snapshotNumber);
 
-        public abstract byte[] ReadSnapshotAddresSize();
+        public abstract byte[] ReadSnapshotAddressSize();
         public abstract List<byte[]> SetManualNuc();
 
         public abstract byte ReturnedData(byte[] inputData);
@@ -102,7 +102,7 @@ namespace BidentifieR100.Protocols
 
         public abstract List<byte[]> SetAutoNuc();
 
-        public abstract byte[] SetCurrentPalette(int comboIthems);
+        public abstract byte[] SetCurrentPalette(int comboItem);
 
         public abstract byte[] SetDataChanges();
 
@@ -123,7 +123,7 @@ namespace BidentifieR100.Protocols
 
         public abstract byte[] StatusRequest();
 
-        public abstract byte[] StrechMode(bool index);
+        public abstract byte[] StretchMode(bool index);
 
        
 

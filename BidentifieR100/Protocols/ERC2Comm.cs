@@ -81,7 +81,7 @@ namespace BidentifieR100.Protocols
             throw new NotImplementedException();
         }
 
-        public override byte[] GetCurrnetPallete()
+        public override byte[] GetCurrentPalette()
         {
             byte[] state = CheckSumOptix.CheckSum(EvdebexCmd.statusRequest);
             return state;
@@ -147,19 +147,19 @@ namespace BidentifieR100.Protocols
             return retType;
         }
 
-        public override byte[] Palette(int comboIthems)
+        public override byte[] Palette(int comboItem)
         {
             throw new NotImplementedException();
         }
 
-        public override byte[] SetCurrentPalette(int comboIthems)
+        public override byte[] SetCurrentPalette(int comboItem)
         {
             byte[] palette = new byte[0];
-            if (comboIthems == 0)
+            if (comboItem == 0)
             {
                 palette = PaletteCommands(EvdebexCmd.setWhiteHot);
             }
-            if (comboIthems == 1)
+            if (comboItem == 1)
             {
                 palette = PaletteCommands(EvdebexCmd.setBlackHot);
             }
@@ -221,7 +221,7 @@ namespace BidentifieR100.Protocols
         #endregion
 
         #region not methods for example lib EYEPUMP RC2
-        public override byte[] DowloadImage(byte[] addresImg, byte[] buffSizeImg)
+        public override byte[] DownloadImage(byte[] addressImg, byte[] buffSizeImg)
         {
             throw new NotImplementedException();
         }
@@ -233,7 +233,7 @@ namespace BidentifieR100.Protocols
 
         
 
-        public override byte[] GetAddresSizeSelectedSnapshot(byte numberOfSnapshot)
+        public override byte[] GetAddressSizeSelectedSnapshot(byte numberOfSnapshot)
         {
             throw new NotImplementedException();
         }
@@ -260,7 +260,7 @@ namespace BidentifieR100.Protocols
 
        
 
-        public override byte[] GetVideoStandart()
+        public override byte[] GetVideoStandard()
         {
             throw new NotImplementedException();
         }
@@ -274,7 +274,7 @@ namespace BidentifieR100.Protocols
 
        
 
-        public override byte[] ReadSnapshotAddresSize()
+        public override byte[] ReadSnapshotAddressSize()
         {
             throw new NotImplementedException();
         }
@@ -335,7 +335,7 @@ namespace BidentifieR100.Protocols
             throw new NotImplementedException();
         }
 
-        public override byte[] StrechMode(bool index)
+        public override byte[] StretchMode(bool index)
         {
             throw new NotImplementedException();
         }

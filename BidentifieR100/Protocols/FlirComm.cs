@@ -93,18 +93,18 @@ namespace BidentifieR100.Protocols
         /// <summary>
         /// Command Set to dowload snapshot data.
         /// </summary>
-        /// <param name="addresImg">Addres of Image data.</param>
+        /// <param name="addressImg">Addres of Image data.</param>
         /// <param name="buffSizeImg"></param>
         /// <returns></returns>
-        public override byte[] DowloadImage(byte[] addresImg, byte[] buffSizeImg)
+        public override byte[] DownloadImage(byte[] addressImg, byte[] buffSizeImg)
         {
             // Calculate Check Sums
             byte[] checkSumImage1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6), ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6).Length);
-            byte[] checkSumSum2 = CheckSumFlir.CheckSum(ConcatTool.Concat(addresImg, buffSizeImg), ConcatTool.Concat(addresImg, buffSizeImg).Length);
+            byte[] checkSumSum2 = CheckSumFlir.CheckSum(ConcatTool.Concat(addressImg, buffSizeImg), ConcatTool.Concat(addressImg, buffSizeImg).Length);
 
             // Build command block
             byte[] returnCmd = ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6, checkSumImage1,
-                addresImg, buffSizeImg,
+                addressImg, buffSizeImg,
                 checkSumSum2);
             return returnCmd;
         }
@@ -132,7 +132,7 @@ namespace BidentifieR100.Protocols
         /// </summary>
         /// <param name="numberOfSnapshot"></param>
         /// <returns></returns>
-        public override byte[] GetAddresSizeSelectedSnapshot(byte numberOfSnapshot)
+        public override byte[] GetAddressSizeSelectedSnapshot(byte numberOfSnapshot)
         {
             byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4), ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4).Length);
             byte[] arry3h13BytesSelected = new byte[] { 0x00, numberOfSnapshot, 0x00, 0x13 };
@@ -158,7 +158,7 @@ namespace BidentifieR100.Protocols
         /// Command to get current color Palette
         /// </summary>
         /// <returns></returns>
-        public override byte[] GetCurrnetPallete()
+        public override byte[] GetCurrentPalette()
         {
             byte[] queryPalletType = ConcatTool.Concat(EvdebexCmd.Pallette, EvdebexCmd.GetCurrentPalette);
             byte[] returnCmd = CheckSumOptix.CheckSum(queryPalletType);
@@ -293,7 +293,7 @@ namespace BidentifieR100.Protocols
         /// Command to get "NTSC/PAL"
         /// </summary>
         /// <returns></returns>
-        public override byte[] GetVideoStandart()
+        public override byte[] GetVideoStandard()
         {
             byte[] arry2h3B00 = ConcatTool.Concat(FlirCmd.VIDEO_STANDARD, FlirCmd.byteCount0);
             byte[] checkSum = CheckSumFlir.CheckSum(arry2h3B00, arry2h3B00.Length);
@@ -317,35 +317,35 @@ namespace BidentifieR100.Protocols
         /// <summary>
         /// Command to set camera color pallete type.
         /// </summary>
-        /// <param name="comboIthems"></param>
+        /// <param name="comboItem"></param>
         /// <returns></returns>
-        public override byte[] Palette(int comboIthems)
+        public override byte[] Palette(int comboItem)
         {
             byte[] returnCmdBytes = new byte[0];
-            if (comboIthems == 0)
+            if (comboItem == 0)
             {
-                returnCmdBytes = PaletteComands(EvdebexCmd.SetWhiteHotP);
+                returnCmdBytes = PaletteCommands(EvdebexCmd.SetWhiteHotP);
             }
-            if (comboIthems == 1)
+            if (comboItem == 1)
             {
-                returnCmdBytes = PaletteComands(EvdebexCmd.SetBlackHotP);
+                returnCmdBytes = PaletteCommands(EvdebexCmd.SetBlackHotP);
             }
-            if (comboIthems == 2)
+            if (comboItem == 2)
             {
-                returnCmdBytes = PaletteComands(EvdebexCmd.SetRainP);
+                returnCmdBytes = PaletteCommands(EvdebexCmd.SetRainP);
             }
-            if (comboIthems == 3)
+            if (comboItem == 3)
             {
-                returnCmdBytes = PaletteComands(EvdebexCmd.SetRainbowP);
+                returnCmdBytes = PaletteCommands(EvdebexCmd.SetRainbowP);
             }
-            if (comboIthems == 4)
+            if (comboItem == 4)
             {
-                returnCmdBytes = PaletteComands(EvdebexCmd.Isotherm);
+                returnCmdBytes = PaletteCommands(EvdebexCmd.Isotherm);
             }
             return returnCmdBytes;
         }
 
-        private byte[] PaletteComands(byte[] argument)
+        private byte[] PaletteCommands(byte[] argument)
         {
             byte[] returnCmd = CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.Pallette, argument));
             return returnCmd;
@@ -374,7 +374,7 @@ namespace BidentifieR100.Protocols
         /// This command to read the addres of stored snapshot.
         /// </summary>
         /// <returns></returns>
-        public override byte[] ReadSnapshotAddresSize()
+        public override byte[] ReadSnapshotAddressSize()
         {
             byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4), ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4).Length);
             byte[] checkSum = CheckSumFlir.CheckSum(FlirCmd.ReadSnapshotLocationMemory, FlirCmd.ReadSnapshotLocationMemory.Length);
@@ -478,30 +478,30 @@ namespace BidentifieR100.Protocols
         /// <summary>
         /// command to set pallet info.
         /// </summary>
-        /// <param name="comboIthems">Selected pallette from service form.</param>
+        /// <param name="comboItem">Selected pallette from service form.</param>
         /// <returns></returns>
-        public override byte[] SetCurrentPalette(int comboIthems)
+        public override byte[] SetCurrentPalette(int comboItem)
         {
             byte[] returnCmdBytes = new byte[0];
-            if (comboIthems == 0)
+            if (comboItem == 0)
             {
-                returnCmdBytes = PaletteComands(EvdebexCmd.SetWhiteHotP);
+                returnCmdBytes = PaletteCommands(EvdebexCmd.SetWhiteHotP);
             }
-            if (comboIthems == 1)
+            if (comboItem == 1)
             {
-                returnCmdBytes = PaletteComands(EvdebexCmd.SetBlackHotP);
+                returnCmdBytes = PaletteCommands(EvdebexCmd.SetBlackHotP);
             }
-            if (comboIthems == 2)
+            if (comboItem == 2)
             {
-                returnCmdBytes = PaletteComands(EvdebexCmd.SetRainP);
+                returnCmdBytes = PaletteCommands(EvdebexCmd.SetRainP);
             }
-            if (comboIthems == 3)
+            if (comboItem == 3)
             {
-                returnCmdBytes = PaletteComands(EvdebexCmd.SetRainbowP);
+                returnCmdBytes = PaletteCommands(EvdebexCmd.SetRainbowP);
             }
-            if (comboIthems == 4)
+            if (comboItem == 4)
             {
-                returnCmdBytes = PaletteComands(EvdebexCmd.Isotherm);
+                returnCmdBytes = PaletteCommands(EvdebexCmd.Isotherm);
             }
             return returnCmdBytes;
         }
@@ -653,7 +653,7 @@ namespace BidentifieR100.Protocols
         /// </summary>
         /// <returns></returns>
         ///
-        public override byte[] StrechMode(bool index)
+        public override byte[] StretchMode(bool index)
         {
             byte[] returnCmdBytes = new byte[0];
 

@@ -114,7 +114,7 @@ namespace BidentifieR100.Protocols
             return nucTime;
         }
 
-        public override byte[] GetCurrnetPallete()
+        public override byte[] GetCurrentPalette()
         {
             throw new NotImplementedException();
         }
@@ -205,15 +205,15 @@ namespace BidentifieR100.Protocols
             throw new NotImplementedException();
         }
 
-        public override byte[] Palette(int comboIthems)
+        public override byte[] Palette(int comboItem)
         {
             throw new NotImplementedException();
         }
 
-        public override byte[] SetCurrentPalette(int comboIthems)
+        public override byte[] SetCurrentPalette(int comboItem)
         {
             byte[] palette = new byte[0];
-            switch (comboIthems)
+            switch (comboItem)
             {
                 case 0:
                     palette = CheckSumOptix.CheckSum(EvdebexCmd.setWhiteHot);
@@ -266,7 +266,7 @@ namespace BidentifieR100.Protocols
 
         #region for MSCamera
 
-        public override byte[] DowloadImage(byte[] addresImg, byte[] buffSizeImg)
+        public override byte[] DownloadImage(byte[] addressImg, byte[] buffSizeImg)
         {
             throw new NotImplementedException();
         }
@@ -276,7 +276,7 @@ namespace BidentifieR100.Protocols
             throw new NotImplementedException();
         }
 
-        public override byte[] GetAddresSizeSelectedSnapshot(byte numberOfSnapshot)
+        public override byte[] GetAddressSizeSelectedSnapshot(byte numberOfSnapshot)
         {
             throw new NotImplementedException();
         }
@@ -305,7 +305,7 @@ namespace BidentifieR100.Protocols
 
       
 
-        public override byte[] GetVideoStandart()
+        public override byte[] GetVideoStandard()
         {
             throw new NotImplementedException();
         }
@@ -316,7 +316,7 @@ namespace BidentifieR100.Protocols
             throw new NotImplementedException();
         }
         
-        public override byte[] ReadSnapshotAddresSize()
+        public override byte[] ReadSnapshotAddressSize()
         {
             throw new NotImplementedException();
         }
@@ -344,7 +344,7 @@ namespace BidentifieR100.Protocols
             throw new NotImplementedException();
         }
 
-        public override byte[] SetVideoStandard(byte standartd)
+        public override byte[] SetVideoStandard(byte standard)
         {
             throw new NotImplementedException();
         }
@@ -354,7 +354,7 @@ namespace BidentifieR100.Protocols
             throw new NotImplementedException();
         }
 
-        public override byte[] StrechMode(bool index)
+        public override byte[] StretchMode(bool index)
         {
             throw new NotImplementedException();
         }
