@@ -194,11 +194,9 @@ namespace BidentifieR100
         public string FirmwareVer()
         {
             SendReceive.SendAndReceive(communication, textReceive, commands.GetFirmwareVer(), out result);
-            string FWVerion;
-            byte [] f3_FW_ver = new byte[result.Length - 3];
-            Array.Copy(result, 3, f3_FW_ver, 0, f3_FW_ver.Length);
-            FWVerion = System.Text.Encoding.ASCII.GetString(f3_FW_ver);
-            return FWVerion;
+            byte[] version = new byte[result.Length - 3];
+            Array.Copy(result, 3, version, 0, version.Length);
+            return System.Text.Encoding.ASCII.GetString(version);
         }
 
         /// <summary>

@@ -48,17 +48,16 @@ namespace BidentifieR100.Interfaces
         /// <inheritdoc />
         public bool Receive(ICommunication communication, ref byte[] receivedBytes)
         {
-            communication.HandShake = 0x6E; // to n 110
+            communication.HandShake = 0x6E; // Flir header 0x6E (110)
             bool isOK;
             try
             {
                 // Recieve handshake from Evdebex.
-                byte[] hNDSHK = new byte[1];
-                communication.WaitForHandShake(ref hNDSHK, 500);
+                byte[] handShake = new byte[1];
+                communication.WaitForHandShake(ref handShake, 500);
 
                 // Response length int had 2 byte.
                 List<byte> responseLength = new List<byte>();
-                List<byte> redData = new List<byte>();
 
                 // Waiting for bytes to receive
                 int a = 100;
@@ -82,13 +81,13 @@ namespace BidentifieR100.Interfaces
                         return false;
                     }
                 }
-                var length5 = responseLength.ToArray();
-                byte[] data4 = new byte[2];
-                Array.Copy(length5, 3, data4, 0, 2);
-                var receivelength = hexToInt(data4);
+                var head = responseLength.ToArray();
+                byte[] lengthBytes = new byte[2];
+                Array.Copy(head, 3, lengthBytes, 0, 2);
+                var receiveLength = hexToInt(lengthBytes);
 
                 int b = 100;
-                while (communication.BytesToRead < receivelength + 2) // 2 bytes for length , 0 bytes for message
+                while (communication.BytesToRead < receiveLength + 2) // 2 bytes for length , 0 bytes for message
                 {
                     System.Threading.Thread.Sleep(5);
                     b--;
@@ -98,9 +97,9 @@ namespace BidentifieR100.Interfaces
                     }
                 }
 
-                byte[] receivedBytes2 = communication.Receive(0, receivelength + 2);
+                byte[] rest = communication.Receive(0, receiveLength + 2);
 
-                receivedBytes = Concat(hNDSHK, length5, receivedBytes2);
+                receivedBytes = Concat(handShake, head, rest);
 
                 isOK = true;
             }

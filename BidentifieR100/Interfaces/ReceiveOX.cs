@@ -42,13 +42,13 @@ namespace BidentifieR100.Interfaces
 
         public bool Receive(ICommunication communication, ref byte[] receivedBytes)
         {
-            communication.HandShake = 0xE6; // to e 230 comm header number is E6 and recieving one is elulev protocol is will be e. to control.
+            communication.HandShake = 0xE6; // Evdebex header 0xE6 (230)
             bool isOK;
             try
             {
                 // Recieve handshake from Evdebex.
-                byte[] hNDSHK = new byte[1];
-                communication.WaitForHandShake(ref hNDSHK, 500);
+                byte[] handShake = new byte[1];
+                communication.WaitForHandShake(ref handShake, 500);
 
                 // Response length int had 2 byte.
                 List<byte> responseLength = new List<byte>();
@@ -75,13 +75,13 @@ namespace BidentifieR100.Interfaces
                         return false;
                     }
                 }
-                byte[] data4 = new byte[2];
-                var length5 = responseLength.ToArray();
-                Array.Copy(length5, 0, data4, 1, 1);
-                var receivelength = hexToInt(data4);
+                byte[] lengthBytes = new byte[2];
+                var head = responseLength.ToArray();
+                Array.Copy(head, 0, lengthBytes, 1, 1);
+                var receiveLength = hexToInt(lengthBytes);
 
                 int c = 100;
-                while (communication.BytesToRead < receivelength - 3) // 2 bytes for length , 0 bytes for message
+                while (communication.BytesToRead < receiveLength - 3) // 2 bytes for length , 0 bytes for message
                 {
                     System.Threading.Thread.Sleep(5);
                     c--;
@@ -91,8 +91,8 @@ namespace BidentifieR100.Interfaces
                     }
                 }
 
-                byte[] receivedBytes2 = communication.Receive(0, receivelength - 3);
-                receivedBytes = Concat(hNDSHK, length5, receivedBytes2);
+                byte[] rest = communication.Receive(0, receiveLength - 3);
+                receivedBytes = Concat(handShake, head, rest);
                 isOK = true;
             }
             catch (Exception)

@@ -17,8 +17,8 @@ namespace BidentifieR100.Interfaces
             try
             {
                 // Recieve handshake from Evdebex.
-                byte[] hNDSHK = new byte[1];
-                communication.WaitForHandShake(ref hNDSHK, 500);
+                byte[] handShake = new byte[1];
+                communication.WaitForHandShake(ref handShake, 500);
 
                 // Response length int had 2 byte.
                 byte[] responseLength = new byte[2];
@@ -55,12 +55,12 @@ namespace BidentifieR100.Interfaces
                     }
                 }
 
-                byte[] redData = communication.Receive(0, responseLength[0] - 2);
+                byte[] readData = communication.Receive(0, responseLength[0] - 2);
 
                 receivedBytes = new byte[responseLength[0]];
-                receivedBytes[0] = hNDSHK[0];
+                receivedBytes[0] = handShake[0];
                 receivedBytes[1] = responseLength[0];
-                Array.Copy(redData, 0, receivedBytes, 2, responseLength[0] - 2);
+                Array.Copy(readData, 0, receivedBytes, 2, responseLength[0] - 2);
 
                 isOK = true;
             }

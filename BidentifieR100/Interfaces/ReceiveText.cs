@@ -41,8 +41,8 @@ namespace BidentifieR100.Interfaces
             bool isOK;
             try
             {
-                byte[] hNDSHK = new byte[1];
-                communication.WaitForHandShake(ref hNDSHK, 500);
+                byte[] handShake = new byte[1];
+                communication.WaitForHandShake(ref handShake, 500);
 
                 // Response length int had 2 byte.
                 List<byte> responseLength = new List<byte>();
@@ -84,12 +84,12 @@ namespace BidentifieR100.Interfaces
                     }
                 }
 
-                byte[] redData = communication.Receive(0, messageLength - 2);
+                byte[] readData = communication.Receive(0, messageLength - 2);
 
                 receivedBytes = new byte[messageLength];
-                receivedBytes[0] = hNDSHK[0];
+                receivedBytes[0] = handShake[0];
                 receivedBytes[1] = responseLength[0];
-                Array.Copy(redData, 0, receivedBytes, 2, messageLength - 2);
+                Array.Copy(readData, 0, receivedBytes, 2, messageLength - 2);
 
                 isOK = true;
             }

@@ -182,17 +182,17 @@ namespace BidentifieR100.Protocols
         
         public override byte ReturnPaletteValue(byte[] returnedArray)
         {
-            byte paletValue = 0x00;
+            byte paletteValue = 0x00;
             switch ((returnedArray[returnedArray.Length - 2] >> 1) & 1)
             {
                 case 0:
-                    paletValue = 0;
+                    paletteValue = 0;
                     break;
                 case 1:
-                    paletValue = 1;
+                    paletteValue = 1;
                     break;
             }
-            return paletValue;
+            return paletteValue;
         }
 
 

@@ -99,13 +99,13 @@ namespace BidentifieR100.Protocols
         public override byte[] DownloadImage(byte[] addressImg, byte[] buffSizeImg)
         {
             // Calculate Check Sums
-            byte[] checkSumImage1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6), ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6).Length);
-            byte[] checkSumSum2 = CheckSumFlir.CheckSum(ConcatTool.Concat(addressImg, buffSizeImg), ConcatTool.Concat(addressImg, buffSizeImg).Length);
+            byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6), ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6).Length);
+            byte[] checkSum2 = CheckSumFlir.CheckSum(ConcatTool.Concat(addressImg, buffSizeImg), ConcatTool.Concat(addressImg, buffSizeImg).Length);
 
             // Build command block
-            byte[] returnCmd = ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6, checkSumImage1,
+            byte[] returnCmd = ConcatTool.Concat(FlirCmd.READ_MEMORY, FlirCmd.byteCount6, checkSum1,
                 addressImg, buffSizeImg,
-                checkSumSum2);
+                checkSum2);
             return returnCmd;
         }
 
@@ -135,10 +135,10 @@ namespace BidentifieR100.Protocols
         public override byte[] GetAddressSizeSelectedSnapshot(byte numberOfSnapshot)
         {
             byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4), ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4).Length);
-            byte[] arry3h13BytesSelected = new byte[] { 0x00, numberOfSnapshot, 0x00, 0x13 };
-            byte[] checkSum2 = CheckSumFlir.CheckSum(arry3h13BytesSelected, arry3h13BytesSelected.Length);
+            byte[] data = new byte[] { 0x00, numberOfSnapshot, 0x00, 0x13 };
+            byte[] checkSum2 = CheckSumFlir.CheckSum(data, data.Length);
 
-            byte[] returnCmd = ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4, checkSum1, arry3h13BytesSelected, checkSum2);
+            byte[] returnCmd = ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4, checkSum1, data, checkSum2);
             return returnCmd;
         }
 
@@ -160,8 +160,8 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] GetCurrentPalette()
         {
-            byte[] queryPalletType = ConcatTool.Concat(EvdebexCmd.Pallette, EvdebexCmd.GetCurrentPalette);
-            byte[] returnCmd = CheckSumOptix.CheckSum(queryPalletType);
+            byte[] queryPaletteType = ConcatTool.Concat(EvdebexCmd.Pallette, EvdebexCmd.GetCurrentPalette);
+            byte[] returnCmd = CheckSumOptix.CheckSum(queryPaletteType);
             return returnCmd;
         }
 
@@ -172,8 +172,8 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] GetFFCType()
         {
-            byte[] queryNuceType = ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.GetNucType);
-            byte[] returnCmd = CheckSumOptix.CheckSum(queryNuceType);
+            byte[] queryNucType = ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.GetNucType);
+            byte[] returnCmd = CheckSumOptix.CheckSum(queryNucType);
             return returnCmd;
         }
 
@@ -220,8 +220,8 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] GetReticle()
         {
-            byte[] queryComand = ConcatTool.Concat(EvdebexCmd.ReticleType, EvdebexCmd.GetReticle);
-            byte[] returnCmd = CheckSumOptix.CheckSum(queryComand);
+            byte[] queryCommand = ConcatTool.Concat(EvdebexCmd.ReticleType, EvdebexCmd.GetReticle);
+            byte[] returnCmd = CheckSumOptix.CheckSum(queryCommand);
             return returnCmd;
         }
 
@@ -295,9 +295,9 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] GetVideoStandard()
         {
-            byte[] arry2h3B00 = ConcatTool.Concat(FlirCmd.VIDEO_STANDARD, FlirCmd.byteCount0);
-            byte[] checkSum = CheckSumFlir.CheckSum(arry2h3B00, arry2h3B00.Length);
-            byte[] returnCmd = ConcatTool.Concat(arry2h3B00, checkSum);
+            byte[] header = ConcatTool.Concat(FlirCmd.VIDEO_STANDARD, FlirCmd.byteCount0);
+            byte[] checkSum = CheckSumFlir.CheckSum(header, header.Length);
+            byte[] returnCmd = ConcatTool.Concat(header, checkSum);
             return returnCmd;
         }
 
@@ -362,10 +362,10 @@ namespace BidentifieR100.Protocols
             byte[] arry45 = new byte[] { 0x00, 0x01 };
 
             byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount4), ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount4).Length);
-            byte[] checkSumSum2 = CheckSumFlir.CheckSum(ConcatTool.Concat(arry23andSnapShotNumber, arry45), ConcatTool.Concat(arry23andSnapShotNumber, arry45).Length);
+            byte[] checkSum2 = CheckSumFlir.CheckSum(ConcatTool.Concat(arry23andSnapShotNumber, arry45), ConcatTool.Concat(arry23andSnapShotNumber, arry45).Length);
 
             byte[] returnCmd = ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount4, checkSum1,
-                arry23andSnapShotNumber, arry45, checkSumSum2);
+                arry23andSnapShotNumber, arry45, checkSum2);
             return returnCmd;
         }
 
@@ -556,7 +556,6 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] SetPositionName(int position, string name)
         {
-            byte[] arry = new byte[] { };
             char[] chCharacter = name.ToCharArray();
             List<byte> newName = new List<byte>();
 
@@ -565,14 +564,14 @@ namespace BidentifieR100.Protocols
                 newName.Add((byte)ch);
             }
 
-            byte[] srcNameKomb = newName.Select(a => a).ToArray();
+            byte[] nameBytes = newName.ToArray();
             byte header = 0xE6;
-            int lenOfMessage = 0x05 + srcNameKomb.Length;
+            int lenOfMessage = 0x05 + nameBytes.Length;
             byte command = 0x37;
-            byte va = Convert.ToByte(position);
-            byte[] arryUpBytes = new byte[] { header, Convert.ToByte(lenOfMessage), command, va };
+            byte positionByte = Convert.ToByte(position);
+            byte[] headerBytes = new byte[] { header, Convert.ToByte(lenOfMessage), command, positionByte };
 
-            byte[] returnCmd = CheckSumOptix.CheckSum(ConcatTool.Concat(arryUpBytes, srcNameKomb));
+            byte[] returnCmd = CheckSumOptix.CheckSum(ConcatTool.Concat(headerBytes, nameBytes));
             return returnCmd;
         }
 
@@ -586,9 +585,9 @@ namespace BidentifieR100.Protocols
         public override byte[] SetReticleCenter(int position)
         {
             byte[] data = new byte[] { Convert.ToByte(position) };
-            byte[] finalPostionCommanShi = ConcatTool.Concat(
+            byte[] positionCommand = ConcatTool.Concat(
                 EvdebexCmd.setReticleCenter, data);
-            byte[] returnCmd = CheckSumOptix.CheckSum(finalPostionCommanShi);
+            byte[] returnCmd = CheckSumOptix.CheckSum(positionCommand);
             return returnCmd;
         }
 
@@ -614,8 +613,8 @@ namespace BidentifieR100.Protocols
         public override byte[] SetReticleType(int index)
         {
             byte[] data = new byte[] { Convert.ToByte(index) };
-            byte[] queryComand = ConcatTool.Concat(EvdebexCmd.ReticleType, data);
-            byte[] returnCmd = CheckSumOptix.CheckSum(queryComand);
+            byte[] queryCommand = ConcatTool.Concat(EvdebexCmd.ReticleType, data);
+            byte[] returnCmd = CheckSumOptix.CheckSum(queryCommand);
             return returnCmd;
         }
 
@@ -628,10 +627,10 @@ namespace BidentifieR100.Protocols
         public override byte[] SetVideoStandard(byte standard)
         {
             byte[] data = new byte[] { 0x00, standard };// standard
-            byte[] arryRes = ConcatTool.Concat(FlirCmd.VIDEO_STANDARD, FlirCmd.byteCount2);
-            byte[] checkSum1 = CheckSumFlir.CheckSum(arryRes, arryRes.Length);
+            byte[] header = ConcatTool.Concat(FlirCmd.VIDEO_STANDARD, FlirCmd.byteCount2);
+            byte[] checkSum1 = CheckSumFlir.CheckSum(header, header.Length);
             byte[] checkSum2 = CheckSumFlir.CheckSum(data, data.Length);
-            byte[] returnCmd = ConcatTool.Concat(arryRes, checkSum1,
+            byte[] returnCmd = ConcatTool.Concat(header, checkSum1,
                 data, checkSum2);
             return returnCmd;
         }
@@ -659,21 +658,21 @@ namespace BidentifieR100.Protocols
 
             if (index)
             {
-                byte[] arry2h68_0x0011 = ConcatTool.Concat(FlirCmd.STRETCH_MODE, FlirCmd.byteCount2);
-                byte[] checkSum1 = CheckSumFlir.CheckSum(arry2h68_0x0011, arry2h68_0x0011.Length);
+                byte[] header = ConcatTool.Concat(FlirCmd.STRETCH_MODE, FlirCmd.byteCount2);
+                byte[] checkSum1 = CheckSumFlir.CheckSum(header, header.Length);
                 byte[] checkSum2 = CheckSumFlir.CheckSum(FlirCmd.STRETCH_ON, FlirCmd.STRETCH_ON.Length);
 
-                returnCmdBytes = ConcatTool.Concat(arry2h68_0x0011, checkSum1,
+                returnCmdBytes = ConcatTool.Concat(header, checkSum1,
                     FlirCmd.STRETCH_ON, checkSum2);
             }
             else
             {
-                byte[] arry2h68_0x0010 = ConcatTool.Concat(FlirCmd.STRETCH_MODE, FlirCmd.byteCount2);
-                byte[] checkSum1 = CheckSumFlir.CheckSum(arry2h68_0x0010, arry2h68_0x0010.Length);
+                byte[] header = ConcatTool.Concat(FlirCmd.STRETCH_MODE, FlirCmd.byteCount2);
+                byte[] checkSum1 = CheckSumFlir.CheckSum(header, header.Length);
                
                 byte[] checkSum2 = CheckSumFlir.CheckSum(FlirCmd.STRETCH_OFF, FlirCmd.STRETCH_ON.Length);
 
-                returnCmdBytes = ConcatTool.Concat(arry2h68_0x0010, checkSum1,
+                returnCmdBytes = ConcatTool.Concat(header, checkSum1,
                     FlirCmd.STRETCH_OFF, checkSum2);
             }
             return returnCmdBytes;
@@ -687,10 +686,10 @@ namespace BidentifieR100.Protocols
         public override byte[] TakeSnapshot()
         {
             byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount2), ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount2).Length);
-            byte[] checkSumSum = CheckSumFlir.CheckSum(FlirCmd.TAKE_SNAPSHOT, FlirCmd.TAKE_SNAPSHOT.Length);
+            byte[] checkSum2 = CheckSumFlir.CheckSum(FlirCmd.TAKE_SNAPSHOT, FlirCmd.TAKE_SNAPSHOT.Length);
 
             byte[] returnCmd = ConcatTool.Concat(FlirCmd.TRANSFER_FRAME, FlirCmd.byteCount2, checkSum1,
-                FlirCmd.TAKE_SNAPSHOT, checkSumSum);
+                FlirCmd.TAKE_SNAPSHOT, checkSum2);
             return returnCmd;
         }
 

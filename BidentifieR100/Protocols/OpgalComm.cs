@@ -238,9 +238,8 @@ namespace BidentifieR100.Protocols
 
         public override byte[] SetReticleCenter(int position)
         {
-            byte[] getReticlePosition = new byte[] { Convert.ToByte(position) };
-             byte[] sss = CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.setReticleCenter, getReticlePosition));
-            return sss;
+            byte[] reticlePosition = new byte[] { Convert.ToByte(position) };
+            return CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.setReticleCenter, reticlePosition));
 
         }
 
@@ -260,8 +259,7 @@ namespace BidentifieR100.Protocols
                     zoom = EvdebexCmd.setZoom3;
                     break;
             }
-            byte[] sel_zoom = CheckSumOptix.CheckSum(zoom);
-            return sel_zoom;
+            return CheckSumOptix.CheckSum(zoom);
         }
 
         #region for MSCamera
