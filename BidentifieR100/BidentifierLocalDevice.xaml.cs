@@ -57,7 +57,7 @@ namespace BidentifieR100
             {
                 Task.Run(() => 
                 {
-                    ChechForExistingDevices();
+                    CheckForExistingDevices();
                     PingDevicesInJson();
                 });
             }
@@ -70,7 +70,7 @@ namespace BidentifieR100
         /// <summary>
         ///Check For Existing Devices in Json-file configuration
         /// </summary>
-        private void ChechForExistingDevices()
+        private void CheckForExistingDevices()
         {
 
                 try
@@ -123,7 +123,7 @@ namespace BidentifieR100
                             {
                                 this.Dispatcher.Invoke(() =>
                                 {
-                                    this.list_host.Items.Add(new MyItem
+                                    this.list_host.Items.Add(new HostItem
                                     {
                                         Host = item.HostName,
                                         Status = "Online",
@@ -139,7 +139,7 @@ namespace BidentifieR100
                             }
                             else
                             {
-                                this.list_host.Items.Add(new MyItem
+                                this.list_host.Items.Add(new HostItem
                                 {
                                     Host = item.HostName,
                                     Status = "Offline",
@@ -236,7 +236,7 @@ namespace BidentifieR100
                     var phy = new ArpHelper().GetMacAddress(kvp.Key);
                     var newIn = phy[0];
 
-                    MyItem item = new MyItem { Host = MacParser(newIn.MacAddress, kvp.Value), Status = "Online", Ip = newIn.Ip };
+                    HostItem item = new HostItem { Host = MacParser(newIn.MacAddress, kvp.Value), Status = "Online", Ip = newIn.Ip };
 
                     this.list_host.Items.Add(item);
                     this.list_host.UpdateLayout();
@@ -342,7 +342,7 @@ namespace BidentifieR100
         {
             _mainWindow.flagClient = true;
 
-            RefreshMAinWindowButtons();
+            RefreshMainWindowButtons();
             _mainWindow.flagClient = false;
             Close();
         }
@@ -350,7 +350,7 @@ namespace BidentifieR100
         /// <summary>
         /// Command for refreshing main window buttons after scan!
         /// </summary>
-        private void RefreshMAinWindowButtons()
+        private void RefreshMainWindowButtons()
         {
             try
             {
@@ -411,7 +411,7 @@ namespace BidentifieR100
             _mainWindow.ConnectWifi(this.selected_ip.Content.ToString());
             _mainWindow.SetConnectionType("Client");
             _mainWindow.current_dev.Content = this.selected_name.Content;
-            RefreshMAinWindowButtons();
+            RefreshMainWindowButtons();
             _mainWindow.clientBtn.IsChecked = true;
             Close();
         }
@@ -520,7 +520,7 @@ namespace BidentifieR100
                 var phy = new ArpHelper().GetMacAddress(kvp.Key);
                 var newIn = phy[0];
 
-                 MyItem item = new MyItem { Host = MacParser(newIn.MacAddress, kvp.Value), Status = "Online", Ip = newIn.Ip};
+                 HostItem item = new HostItem { Host = MacParser(newIn.MacAddress, kvp.Value), Status = "Online", Ip = newIn.Ip};
                 
                
                 this.list_host.Items.Add(item);
@@ -538,7 +538,7 @@ namespace BidentifieR100
         }
 
     }
-    public class MyItem
+    public class HostItem
     {
         public string Host { get; set; }
         public string Mac { get; set; }

@@ -89,7 +89,7 @@ namespace BidentifieR100
                         break;
                     case MessageBoxResult.Cancel:
                         OnOffControl(false);
-                        mainWindow.DissmissUsb();
+                        mainWindow.DismissUsb();
                         break;
                 }
                 Thread.Sleep(100);
@@ -347,7 +347,7 @@ namespace BidentifieR100
                         OnOffControl(true);
 
                     }
-                    mainWindow.DispacherTimer(true); //true == start timer
+                    mainWindow.StatusRequestTimer(true); //true == start timer
                     mainWindow.localBtn.IsChecked = true;
                 }
             }
@@ -448,7 +448,7 @@ namespace BidentifieR100
         public void RetryConnection()
         {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
-            mainWindow.DispacherTimer(false);
+            mainWindow.StatusRequestTimer(false);
             if (MessageBox.Show((string)Application.Current.FindResource("Phrase2"), (string)Application.Current.FindResource("Phrase14"), MessageBoxButton.YesNo, MessageBoxImage.Question) == System.Windows.MessageBoxResult.Yes)
             {
                 communication = null;

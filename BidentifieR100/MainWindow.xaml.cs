@@ -192,7 +192,7 @@ namespace BidentifieR100
                 handler(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        private void CreateMEdiaFolder()
+        private void CreateMediaFolder()
         {
             if (!Directory.Exists(fullPathMediaFolder))
             {
@@ -243,9 +243,9 @@ namespace BidentifieR100
                 flagWifi = false;
                 flagRs = false;
             }
-            Add_AXL_Player();
+            Add_VLC_Player();
             OnLoadWifi();
-            DLAN_Connection();
+            DLNA_Connection();
         }
 
         private void SetConnectionTypeUsb()
@@ -266,7 +266,7 @@ namespace BidentifieR100
             dev5.Visibility = Visibility.Hidden;
         }
 
-        public void DispacherTimer(bool onOff)
+        public void StatusRequestTimer(bool onOff)
         {
             if (onOff)
             {
@@ -307,7 +307,7 @@ namespace BidentifieR100
                         if (status.Length < 4 || !status[3].Equals("01"))
                         {
                             DisableEnableUIElements(false);
-                            DispacherTimer(false);
+                            StatusRequestTimer(false);
                             ConnectionLost();
                         }
                         else
@@ -338,14 +338,14 @@ namespace BidentifieR100
                     OnLoadWifi();
                     break;
                 case MessageBoxResult.Cancel:
-                    DissmissUsb();
+                    DismissUsb();
                     break;
             }
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            CreateMEdiaFolder();
+            CreateMediaFolder();
         }
 
         public void OnLoadUsb()
@@ -377,7 +377,7 @@ namespace BidentifieR100
             catch (Exception)
             {
                 Mouse.OverrideCursor = Cursors.Arrow;
-                DissmissUsb();
+                DismissUsb();
                 MessageBox.Show("Communication failed!Close program and open again to connect!");
             }
         }
@@ -406,7 +406,7 @@ namespace BidentifieR100
             catch (Exception)
             {
                 Mouse.OverrideCursor = Cursors.Arrow;
-                DissmissUsb();
+                DismissUsb();
                 MessageBox.Show("Communication failed!Close program and open again to connect!");
             }
         }
@@ -449,12 +449,12 @@ namespace BidentifieR100
                 Task.Run((() =>
                 {
                     string r = SSH.SendToMcuSsh(EvdebexCmd.SSH_GET_PALETTE, sshClient);
-                    SetPalleteWifi(r);
+                    SetPaletteWifi(r);
                     string res = SSH.SendToMcuSsh(EvdebexCmd.SSH_Get_LRF_DMC_TRG, sshClient);
                     SetSensorsStatus(res);
                     string getNuc = SSH.SendToMcuSsh(EvdebexCmd.SSH_GET_NUC, sshClient);
                     string[] stat = CommandParser(getNuc);
-                    SeNucTypeWifi(stat[3]); //GOT NUC STATUS
+                    SetNucTypeWifi(stat[3]); //GOT NUC STATUS
                     string getGpsStatus = SSH.SendToMcuSsh(EvdebexCmd.SSH_GPS_GET, sshClient);
                     GetGpsStateWifi(getGpsStatus);
                     SSH.SendToMcuSsh(EvdebexCmd.SSH_STARTSTREAM_ON, sshClient);
@@ -468,7 +468,7 @@ namespace BidentifieR100
                         DisableEnableUIElements(true);
                         powerBtn.IsEnabled = true;
                         StandByBtn.IsEnabled = true;
-                        DispacherTimer(true);
+                        StatusRequestTimer(true);
                         startUpFlag = false;
                     });
 
@@ -525,17 +525,17 @@ namespace BidentifieR100
                     DisableEnableUIElements(true);
                     powerBtn.IsEnabled = true;
                     StandByBtn.IsEnabled = true;
-                    DispacherTimer(true);
+                    StatusRequestTimer(true);
                     startUpFlag = false;
                 });
 
                 Task.Run((() =>
                 {
                     string r = SSH.SendToMcuSsh(EvdebexCmd.SSH_GET_PALETTE, sshClient);
-                    SetPalleteWifi(r);
+                    SetPaletteWifi(r);
                     string getNuc = SSH.SendToMcuSsh(EvdebexCmd.SSH_GET_NUC, sshClient);
                     string[] stat = CommandParser(getNuc);
-                    SeNucTypeWifi(stat[3]); //GOT NUC STATUS
+                    SetNucTypeWifi(stat[3]); //GOT NUC STATUS
                     string getGpsStatus = SSH.SendToMcuSsh(EvdebexCmd.SSH_GPS_GET, sshClient);
                     GetGpsStateWifi(getGpsStatus);
                     GetGpsCoordinatesWifi();
@@ -566,7 +566,7 @@ namespace BidentifieR100
             }
         }
 
-        private void DLAN_Connection()
+        private void DLNA_Connection()
         {
             flagRs = false;
             try
@@ -680,7 +680,7 @@ namespace BidentifieR100
                                 if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
                                 {
                                     SSH.SendToMcuSsh(EvdebexCmd.SSH_NUC_AUTO, sshClient);
-                                    SeNucTypeWifi("02"); //GOT NUC STATUS
+                                    SetNucTypeWifi("02"); //GOT NUC STATUS
                                 }
                             }
                             break;
@@ -791,7 +791,7 @@ namespace BidentifieR100
                 {
                     SSH.SendToMcuSsh(EvdebexCmd.SSH_STARTSTREAM_ON, sshClient);
                     Thread.Sleep(50);
-                    Add_AXL_Player();
+                    Add_VLC_Player();
                     PlayVlc(stream);
                 }
             }));
@@ -1122,7 +1122,7 @@ namespace BidentifieR100
             }));
         }
 
-        private void SetPalleteWifi(string result)
+        private void SetPaletteWifi(string result)
         {
             string[] status = CommandParser(result);
             this.Dispatcher.Invoke((Action)(() =>
@@ -1138,7 +1138,7 @@ namespace BidentifieR100
             }));
         }
 
-        public void SeNucTypeWifi(string result)
+        public void SetNucTypeWifi(string result)
         {
             this.Dispatcher.Invoke((Action)(() =>
             {
@@ -1146,7 +1146,7 @@ namespace BidentifieR100
                 {
                     Thread.Sleep(500);
                     string getInterval = SSH.SendToMcuSsh(EvdebexCmd.SSH_GET_NUC_INTERVAL, sshClient);
-                    GetTimeIntetrval(getInterval);
+                    GetTimeInterval(getInterval);
                     autoFFC.IsChecked = true;
                     timeIntervalGet.IsEnabled = true;
                     timeIntervalSet.IsEnabled = true;
@@ -1200,7 +1200,7 @@ namespace BidentifieR100
             }));
         }
 
-        public void GetTimeIntetrval(string result)
+        public void GetTimeInterval(string result)
         {
             string hexInString = CommandParser(result)[3];
             var interval = int.Parse(hexInString, NumberStyles.HexNumber).ToString();
@@ -1462,7 +1462,7 @@ namespace BidentifieR100
                 {
                     if (devicePowerFlag)
                     {
-                        DispacherTimer(false);
+                        StatusRequestTimer(false);
                         this.Dispatcher.Invoke((Action)(() =>
                         {
                             powerBtn.Content = "Power On";
@@ -1485,7 +1485,7 @@ namespace BidentifieR100
                         devicePowerFlag = true;
                         StandByBtn.IsEnabled = true;
                         DisableEnableUIElements(true);
-                        DispacherTimer(true);
+                        StatusRequestTimer(true);
                     }
                 }
                 else if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
@@ -1496,7 +1496,7 @@ namespace BidentifieR100
                     switch (result)
                     {
                         case MessageBoxResult.OK:
-                            DispacherTimer(false);
+                            StatusRequestTimer(false);
                             Thread.Sleep(2500);
                             _mp.Stop();
                             SSH.SendToMcuSsh(EvdebexCmd.SSH_DEVICE_OFF, sshClient);
@@ -1552,14 +1552,14 @@ namespace BidentifieR100
             {
                 if (localBtn.IsChecked == true)
                 {
-                    DispacherTimer(false);
+                    StatusRequestTimer(false);
                     if (!standBy)
                     {
                         Mouse.OverrideCursor = Cursors.Wait;
                         _MainTools.StandByOn();
                         Thread.Sleep(5000);
                         StandByBtn.Content = "Wake Up";
-                        DispacherTimer(true);
+                        StatusRequestTimer(true);
                         standBy = true;
                         DisableEnableUIElements(false);
                         Mouse.OverrideCursor = Cursors.Arrow;
@@ -1567,13 +1567,13 @@ namespace BidentifieR100
                     else
                     {
                         Mouse.OverrideCursor = Cursors.Wait;
-                        DispacherTimer(false);
+                        StatusRequestTimer(false);
                         _MainTools.StandByOff();
                         StandByBtn.Content = "Stand By";
                         standBy = false;
                         DisableEnableUIElements(true);
                         Thread.Sleep(15000);
-                        DispacherTimer(true);
+                        StatusRequestTimer(true);
                         Mouse.OverrideCursor = Cursors.Arrow;
                     }
                 }
@@ -1599,7 +1599,7 @@ namespace BidentifieR100
                     {
 
                         Mouse.OverrideCursor = Cursors.Wait;
-                        DispacherTimer(false);
+                        StatusRequestTimer(false);
                         SSH.SendToMcuSsh(EvdebexCmd.SSH_GET_STANDBY_OFF, sshClient);
                         StandByBtn.Content = "Stand By";
                         standBy = false;
@@ -1691,7 +1691,7 @@ namespace BidentifieR100
             {
                 this.Dispatcher.BeginInvoke((Action)(() =>
                 {
-                    DispacherTimer(false);
+                    StatusRequestTimer(false);
                     RadioButton clickedButton = (RadioButton)sender;
                     switch (clickedButton.Name)
                     {
@@ -1701,7 +1701,7 @@ namespace BidentifieR100
                             {
                                 if (ipBtn.IsChecked == true)
                                 {
-                                    DissmissWifi();
+                                    DismissWifi();
                                     Thread.Sleep(100);
                                 }
                                 if (!flagRs)
@@ -1724,9 +1724,9 @@ namespace BidentifieR100
 
                                     flagClient = false;
                                     flagRs = false;
-                                    DissmissWifi();
+                                    DismissWifi();
                                     Thread.Sleep(100);
-                                    DissmissUsb();
+                                    DismissUsb();
                                     Thread.Sleep(150);
                                     WiFiConnecting ipConnection = new WiFiConnecting(this);
                                     ipConnection.Show();
@@ -1748,9 +1748,9 @@ namespace BidentifieR100
                                 {
                                     flagWifi = false;
                                     flagRs = false;
-                                    DissmissWifi();
+                                    DismissWifi();
                                     Thread.Sleep(100);
-                                    DissmissUsb();
+                                    DismissUsb();
                                     Thread.Sleep(100);
                                     BidentifierLocalDevice connection = new BidentifierLocalDevice(this);
                                     connection.Show();
@@ -1767,7 +1767,7 @@ namespace BidentifieR100
             });
         }
 
-        private void Add_AXL_Player()
+        private void Add_VLC_Player()
         {
             _libVLC = new LibVLC();
             _mp = new MediaPlayer(_libVLC);
@@ -1830,7 +1830,7 @@ namespace BidentifieR100
                     if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
                     {
                         string getInterval = SSH.SendToMcuSsh(EvdebexCmd.SSH_GET_NUC_INTERVAL, sshClient);
-                        GetTimeIntetrval(getInterval);
+                        GetTimeInterval(getInterval);
                     }
                 }));
             });
@@ -1867,7 +1867,7 @@ namespace BidentifieR100
             Record();
         }
 
-        public void DissmissUsb()
+        public void DismissUsb()
         {
             try
             {
@@ -1896,11 +1896,11 @@ namespace BidentifieR100
             { }
         }
 
-        public void DissmissWifi()
+        public void DismissWifi()
         {
             try
             {
-                DispacherTimer(false);
+                StatusRequestTimer(false);
                 autoFFC.IsChecked = false;
                 manualFFC.IsChecked = false;
                 externalNuc.IsChecked = false;
@@ -1959,7 +1959,7 @@ namespace BidentifieR100
                 if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
                 {
                     SSH.SendToMcuSsh(EvdebexCmd.SSH_Disconnect, sshClient);
-                    DispacherTimer(false);
+                    StatusRequestTimer(false);
                     DisableEnableUIElements(false);
                     powerBtn.IsEnabled = false;
                     StandByBtn.IsEnabled = false;
@@ -1969,7 +1969,7 @@ namespace BidentifieR100
                 {
                     SendReceive.SendAndReceive(communication, receive, EvdebexCmd.disconnect, out result);
                     DisableEnableUIElements(false);
-                    DispacherTimer(false);
+                    StatusRequestTimer(false);
                     powerBtn.IsEnabled = false;
                     StandByBtn.IsEnabled = false;
                 }
@@ -2216,11 +2216,11 @@ namespace BidentifieR100
             {
                 SSH.SendToMcuSsh(EvdebexCmd.SSH_Disconnect, sshClient);
                 sshClient.Disconnect();
-                DissmissWifi();
+                DismissWifi();
             }
             if (localBtn.IsChecked == true)
             {
-                DissmissUsb();
+                DismissUsb();
             }
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for LibVLCSharp.WinForms (not served on NuGet here; LibVLCSharp itself is), written from
-// MainWindow.Add_AXL_Player, with only the member it uses: a WinForms control with a MediaPlayer.
+// MainWindow.Add_VLC_Player, with only the member it uses: a WinForms control with a MediaPlayer.
 // The real, served LibVLCSharp draws into the control once its MediaPlayer has the control's window
 // handle (MediaPlayer.Hwnd = Handle), so that is all this control does.
 using System;
