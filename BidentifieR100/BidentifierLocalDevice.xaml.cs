@@ -200,7 +200,6 @@ namespace BidentifieR100
 
        public async void RunPingSweep_Async()
         {
-            var downloadTasks = new List<Task>();
             this.scanning = true;
             this.devices.Clear();
             this.searchedDevices.Clear();
@@ -217,8 +216,8 @@ namespace BidentifieR100
                 foreach (var device in results)
                 {
                     Debug.WriteLine("Found " + device.Usn + " at " + device.DescriptionLocation.ToString());
-                    String ipat = device.DescriptionLocation.Host;
-                    Debug.WriteLine(ipat);
+                    string ip = device.DescriptionLocation.Host;
+                    Debug.WriteLine(ip);
 
 
                     var deviceInfo = await device.GetDeviceInfo();
@@ -226,7 +225,7 @@ namespace BidentifieR100
 
                     Debug.WriteLine(deviceInfo.FriendlyName);
 
-                    searchedDevices[ipat] = deviceInfo.FriendlyName;
+                    searchedDevices[ip] = deviceInfo.FriendlyName;
                 }
             }
             this.Dispatcher.Invoke(() =>
@@ -234,18 +233,18 @@ namespace BidentifieR100
                 foreach (var kvp in this.searchedDevices)
                 {
                     var phy = new ArpHelper().GetMacAddress(kvp.Key);
-                    var newIn = phy[0];
+                    var arpEntry = phy[0];
 
-                    HostItem item = new HostItem { Host = MacParser(newIn.MacAddress, kvp.Value), Status = "Online", Ip = newIn.Ip };
+                    HostItem item = new HostItem { Host = MacParser(arpEntry.MacAddress, kvp.Value), Status = "Online", Ip = arpEntry.Ip };
 
                     this.list_host.Items.Add(item);
                     this.list_host.UpdateLayout();
                     this.list_host.ScrollIntoView(this.list_host.SelectedItem);
 
 
-                    conf.Devices.Add(new JSON.Devices { HostName = MacParser(newIn.MacAddress, kvp.Value), IP_Address = newIn.Ip, MAC_Address = newIn.MacAddress });
+                    conf.Devices.Add(new JSON.Devices { HostName = MacParser(arpEntry.MacAddress, kvp.Value), IP_Address = arpEntry.Ip, MAC_Address = arpEntry.MacAddress });
 
-                    this.devices.Add(new string[] { kvp.Key, MacParser(newIn.MacAddress, kvp.Value), "Online", MacParser(newIn.MacAddress, kvp.Value) });
+                    this.devices.Add(new string[] { kvp.Key, MacParser(arpEntry.MacAddress, kvp.Value), "Online", MacParser(arpEntry.MacAddress, kvp.Value) });
                     _configurator.Write(path, conf);
                 }
                 this.scan_ip.Value = 0;
@@ -435,7 +434,7 @@ namespace BidentifieR100
             if (dialog == MessageBoxResult.Yes)
             {
                 SSH.SendToMcuSsh(EvdebexCmd.SSH_STARTSTREAM_OFF, _mainWindow.sshClient);
-                string wificlient = SSH.SendToMcuSsh(EvdebexCmd.WIFI_CLIENT, _mainWindow.sshClient);
+                SSH.SendToMcuSsh(EvdebexCmd.WIFI_CLIENT, _mainWindow.sshClient);
 
                 try
                 {
@@ -461,9 +460,7 @@ namespace BidentifieR100
 
                         authRequest.Password = this.psw_txt.Text;
 
-                        bool result = ap.Connect(authRequest);
-
-                        if (result == true)
+                        if (ap.Connect(authRequest))
                         {
                             this.scan_btn.IsEnabled = true;
                             conf.Router.SSID = this.ssid_txt.Text;
@@ -518,9 +515,9 @@ namespace BidentifieR100
                  // keys IP addresses found
 
                 var phy = new ArpHelper().GetMacAddress(kvp.Key);
-                var newIn = phy[0];
+                var arpEntry = phy[0];
 
-                 HostItem item = new HostItem { Host = MacParser(newIn.MacAddress, kvp.Value), Status = "Online", Ip = newIn.Ip};
+                 HostItem item = new HostItem { Host = MacParser(arpEntry.MacAddress, kvp.Value), Status = "Online", Ip = arpEntry.Ip};
                 
                
                 this.list_host.Items.Add(item);
@@ -528,9 +525,9 @@ namespace BidentifieR100
                 this.list_host.ScrollIntoView(this.list_host.SelectedItem);
 
 
-                conf.Devices.Add(new JSON.Devices { HostName = MacParser(newIn.MacAddress, kvp.Value), IP_Address = newIn.Ip, MAC_Address = newIn.MacAddress});
+                conf.Devices.Add(new JSON.Devices { HostName = MacParser(arpEntry.MacAddress, kvp.Value), IP_Address = arpEntry.Ip, MAC_Address = arpEntry.MacAddress});
 
-                this.devices.Add(new string[] {kvp.Key, MacParser(newIn.MacAddress, kvp.Value), "Online", MacParser(newIn.MacAddress, kvp.Value) });
+                this.devices.Add(new string[] {kvp.Key, MacParser(arpEntry.MacAddress, kvp.Value), "Online", MacParser(arpEntry.MacAddress, kvp.Value) });
                 _configurator.Write(path, conf);
             }
             this.scan_ip.Value = 0;

@@ -441,7 +441,7 @@ namespace BidentifieR100
 
             if (!init)
             {
-                Task<bool> t = Task.Factory.StartNew(() => SendReceive.SendAndReceive(communication, receive, numArray, out byte[] paletteResult));
+                Task.Factory.StartNew(() => SendReceive.SendAndReceive(communication, receive, numArray, out byte[] paletteResult));
 
             }
         }
@@ -485,7 +485,7 @@ namespace BidentifieR100
             if (!init)
             {
                 byte[] numArray = commands.Zoom(mainWindow.slide.Value);
-                Task<bool> t = Task.Factory.StartNew(() => SendReceive.SendAndReceive(communication, textReceive, numArray, out byte[] zoomResult));
+                Task.Factory.StartNew(() => SendReceive.SendAndReceive(communication, textReceive, numArray, out byte[] zoomResult));
                 
             }
         }

@@ -93,11 +93,10 @@ namespace BidentifieR100
 
             DataContext = this;
 
-            string me = Environment.CurrentDirectory;
-            var logoPath = System.IO.Path.Combine(me, @"Resources\Logo.png");
+            string currentDirectory = Environment.CurrentDirectory;
+            var logoPath = System.IO.Path.Combine(currentDirectory, @"Resources\Logo.png");
             LogoImage = new BitmapImage(new Uri(logoPath, UriKind.RelativeOrAbsolute));
-            string me1 = Environment.CurrentDirectory;
-            var scriptPath = System.IO.Path.Combine(me1, @"Resources\Script.png");
+            var scriptPath = System.IO.Path.Combine(currentDirectory, @"Resources\Script.png");
             LogoScript = new BitmapImage(new Uri(scriptPath, UriKind.RelativeOrAbsolute));
             receive = new ReceiveOX();
             statusRequestTimer.Tick += dispatcherTimer_Tick;
@@ -291,10 +290,10 @@ namespace BidentifieR100
                     }
                     else
                     {
-                        this.Dispatcher.Invoke((Action)(() =>
+                        this.Dispatcher.Invoke(() =>
                         {
                             _MainTools.OnOffControl(true);
-                        }));
+                        });
                     }
                 }
                 if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
@@ -753,7 +752,7 @@ namespace BidentifieR100
                 {
                     videoSource = new VideoCaptureDevice(filterInfo.MonikerString);
                     VideoCapabilities[] vcarr = videoSource.VideoCapabilities;
-                    this.Dispatcher.Invoke((Action)(() =>
+                    this.Dispatcher.Invoke(() =>
                     {
                         v_resolution.Items.Clear();
                         foreach (VideoCapabilities vc in vcarr)
@@ -761,7 +760,7 @@ namespace BidentifieR100
                             v_resolution.Items.Add(vc.FrameSize);
                         }
 
-                    }));
+                    });
                     videoSource.VideoResolution = vcarr.Where(x => x.FrameSize.Width == 640).FirstOrDefault();
                     framerate = vcarr.Where(x => x.FrameSize.Width == 640).FirstOrDefault().AverageFrameRate;
                     videoSource.NewFrame += new NewFrameEventHandler(VideoSource_NewFrame);
@@ -773,7 +772,7 @@ namespace BidentifieR100
 
         private void PlayVideo()
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (localBtn.IsChecked == true)
                 {
@@ -794,7 +793,7 @@ namespace BidentifieR100
                     Add_VLC_Player();
                     PlayVlc(stream);
                 }
-            }));
+            });
         }
 
         private void GetVideoDevices(int index)
@@ -818,7 +817,7 @@ namespace BidentifieR100
 
         private void Record()
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
                 {
@@ -844,12 +843,11 @@ namespace BidentifieR100
                         if (!_recording)
                         {
                             record.Content = "Stop Record";
-                            this.Dispatcher.Invoke((Action)(() =>
+                            this.Dispatcher.Invoke(() =>
                             {
                                 rec_indication.Visibility = Visibility.Visible;
-                            }));
+                            });
                             string fn = fullPathMediaFolder + "VID" + DateTime.Now.ToString("ddMMyyyy_hhmmss") + ".avi";
-                            FileInfo filePath = new FileInfo(@fn);
                             _writer = new VideoFileWriter();
                             _writer.Open(@fn, 640, 480, framerate, VideoCodec.MPEG4, 10000000);
                             _recording = true;
@@ -862,10 +860,10 @@ namespace BidentifieR100
                             _writer.Close();
                             Thread.Sleep(50);
                             _writer.Dispose();
-                            this.Dispatcher.Invoke((Action)(() =>
+                            this.Dispatcher.Invoke(() =>
                             {
                                 rec_indication.Visibility = Visibility.Hidden;
-                            }));
+                            });
                             GetLocalMediaFiles();
                         }
                     }
@@ -876,7 +874,7 @@ namespace BidentifieR100
                         rec_indication.Visibility = Visibility.Hidden;
                     }
                 }
-            }));
+            });
         }
 
         private void GetLocalMediaFiles()
@@ -906,7 +904,6 @@ namespace BidentifieR100
             try
             {
                 Uri fullUri = new Uri(videoUri);
-                string fullPlayPath = fullUri.AbsoluteUri;
                 string[] noAudio = { ":network-caching=20", "--no-audio" };
                 currentMedia = new Media(_libVLC, fullUri, noAudio);
                 _mp.Play(currentMedia);
@@ -977,7 +974,7 @@ namespace BidentifieR100
 
         private void UPnPParser()
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 try
                 {
@@ -1014,9 +1011,7 @@ namespace BidentifieR100
                     SSH.SftpDownload(fullPathMediaFolder);
                     /////////parse
 
-                    List<string[]> hostUri = new List<string[]>();
                     List<string> fileNameUrl = new List<string>();
-                    int cnt = 0;
                     StreamReader sr = new StreamReader(fullPathMediaFolder + "playlist.txt");
                     string line;
                     while ((line = sr.ReadLine()) != null)
@@ -1025,7 +1020,6 @@ namespace BidentifieR100
                         {
                             fileNameUrl.Add(line);
                         }
-                        cnt++;
                     }
 
                     ContentBrowser.Items.Clear();
@@ -1033,7 +1027,6 @@ namespace BidentifieR100
                     foreach (string f in fileNameUrl)
                     {
                         string[] s = f.Split('-');
-                        hostUri.Add(s);
                         ContentBrowser.Items.Add(s[1]);
                         string fixBrackets = s[0].Replace(" ", "").Replace("\"", "");
                         url.Add(fixBrackets);
@@ -1044,7 +1037,7 @@ namespace BidentifieR100
                 catch (Exception e)
                 {
                 }
-            }));
+            });
         }
 
         private string[] CommandParser(string result)
@@ -1061,7 +1054,7 @@ namespace BidentifieR100
 
         public void SetSensorsStatus(byte[] status)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (status[3] == 0x01)
                 {
@@ -1087,13 +1080,13 @@ namespace BidentifieR100
                 {
                     DMCState = "DMC ON";
                 }
-            }));
+            });
         }
 
         private void SetSensorsStatus(string result)
         {
             string[] status = CommandParser(result);
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (status[3].Equals("01"))
                 {
@@ -1119,13 +1112,13 @@ namespace BidentifieR100
                 {
                     DMCState = "DMC ON";
                 }
-            }));
+            });
         }
 
         private void SetPaletteWifi(string result)
         {
             string[] status = CommandParser(result);
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (status[3].Equals("01"))
                 {
@@ -1135,12 +1128,12 @@ namespace BidentifieR100
                 {
                     bh_btn.IsChecked = true;
                 }
-            }));
+            });
         }
 
         public void SetNucTypeWifi(string result)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (result == "02")
                 {
@@ -1166,13 +1159,13 @@ namespace BidentifieR100
                     timeIntervalSet.IsEnabled = false;
                     TimeIntervalText.IsEnabled = false;
                 }
-            }));
+            });
         }
 
         public void GetGpsStateWifi(string result)
         {
             string[] status = CommandParser(result);
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (status[4].Equals("02"))
                 {
@@ -1182,12 +1175,12 @@ namespace BidentifieR100
                 {
                     GPSState = "GPS OFF";
                 }
-            }));
+            });
         }
 
         public void GetGpsStateWifi(byte[] result)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (result[4] == 2)
                 {
@@ -1197,22 +1190,22 @@ namespace BidentifieR100
                 {
                     GPSState = "GPS OFF";
                 }
-            }));
+            });
         }
 
         public void GetTimeInterval(string result)
         {
             string hexInString = CommandParser(result)[3];
             var interval = int.Parse(hexInString, NumberStyles.HexNumber).ToString();
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 TimeIntervalText.Text = interval;
-            }));
+            });
         }
 
         private void snapshots_Click(object sender, RoutedEventArgs e)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (localBtn.IsChecked == true)
                 {
@@ -1237,7 +1230,7 @@ namespace BidentifieR100
                     {
                     }
                 }
-            }));
+            });
         }
 
         private void play_video_Click(object sender, RoutedEventArgs e)
@@ -1262,7 +1255,7 @@ namespace BidentifieR100
 
         private void TargetLock_Click(object sender, RoutedEventArgs e)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (LockState.Contains("ON"))
                 {
@@ -1290,7 +1283,7 @@ namespace BidentifieR100
                         GetSSHSensorData();
                     }
                 }
-            }));
+            });
         }
 
         private void GetSSHSensorData()
@@ -1313,7 +1306,7 @@ namespace BidentifieR100
 
         private void DMC_Click(object sender, RoutedEventArgs e)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (DMCState.Contains("ON"))
                 {
@@ -1340,12 +1333,12 @@ namespace BidentifieR100
                     }
                     DMCState = "DMC ON";
                 }
-            }));
+            });
         }
 
         private void Gps_btn_Click(object sender, RoutedEventArgs e)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (GPSState.Contains("ON"))
                 {
@@ -1383,7 +1376,7 @@ namespace BidentifieR100
                     }
                     GPSState = "GPS ON";
                 }
-            }));
+            });
         }
 
         private void LRF_Click(object sender, RoutedEventArgs e)
@@ -1412,7 +1405,7 @@ namespace BidentifieR100
 
         private void RemoveVideosSsh_Click(object sender, RoutedEventArgs e)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
                 {
@@ -1429,12 +1422,12 @@ namespace BidentifieR100
                             break;
                     }
                 }
-            }));
+            });
         }
 
         private void RemoveSnapshotSsh_Click(object sender, RoutedEventArgs e)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
                 {
@@ -1451,26 +1444,26 @@ namespace BidentifieR100
                             break;
                     }
                 }
-            }));
+            });
         }
 
         private void PowerBtn_Click(object sender, RoutedEventArgs e)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (localBtn.IsChecked == true)
                 {
                     if (devicePowerFlag)
                     {
                         StatusRequestTimer(false);
-                        this.Dispatcher.Invoke((Action)(() =>
+                        this.Dispatcher.Invoke(() =>
                         {
                             powerBtn.Content = "Power On";
                             powerBtn.IsEnabled = false;
                             DisableEnableUIElements(false);
                             StandByBtn.IsEnabled = false;
                             Mouse.OverrideCursor = Cursors.Wait;
-                        }));
+                        });
                         _MainTools.DisconnectDevice();
                         _MainTools.PowerOff();
                         devicePowerFlag = false;
@@ -1506,12 +1499,12 @@ namespace BidentifieR100
                             break;
                     }
                 }
-            }));
+            });
         }
 
         private void DisplayBtn_Click(object sender, RoutedEventArgs e)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (localBtn.IsChecked == true)
                 {
@@ -1543,12 +1536,12 @@ namespace BidentifieR100
                         displayPowerFlag = true;
                     }
                 }
-            }));
+            });
         }
 
         private void StandByBtn_Click(object sender, RoutedEventArgs e)
         {
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 if (localBtn.IsChecked == true)
                 {
@@ -1609,7 +1602,7 @@ namespace BidentifieR100
                         Mouse.OverrideCursor = Cursors.Arrow;
                     }
                 }
-            }));
+            });
         }
 
         private void ConectingImg_Click(object sender, RoutedEventArgs e)
@@ -1985,7 +1978,6 @@ namespace BidentifieR100
 
                 if (localBtn.IsChecked == true)
                 {
-                    int index = ContentBrowser.SelectedIndex;
                     string ExFile = ContentBrowser.SelectedItems[0].ToString();
                     bool flagVid = ExFile.Contains("VID");
                     if (flagVid)
@@ -2047,14 +2039,14 @@ namespace BidentifieR100
             TimeIntervalText.Text = "";
             if (localBtn.IsChecked == true)
             {
-                this.Dispatcher.Invoke((Action)(() =>
+                this.Dispatcher.Invoke(() =>
                 {
                     List<byte[]> setExt = commands.SetExternalNuc();
                     foreach (byte[] cmd in setExt)
                     {
                         SendReceive.SendAndReceive(communication, receive, cmd, out result);
                     }
-                }));
+                });
             }
             else if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
             {
@@ -2070,14 +2062,14 @@ namespace BidentifieR100
             TimeIntervalText.Text = "";
             if (localBtn.IsChecked == true)
             {
-                this.Dispatcher.Invoke((Action)(() =>
+                this.Dispatcher.Invoke(() =>
                 {
                     List<byte[]> setMan = commands.SetManualNuc();
                     foreach (byte[] cmd in setMan)
                     {
                         SendReceive.SendAndReceive(communication, receive, cmd, out result);
                     }
-                }));
+                });
             }
             else if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
             {

@@ -37,7 +37,6 @@ namespace BidentifieR100
         {
             try
             {
-                RadioButton nucType = new RadioButton();
                 byte[] sendCmd = commands.GetFFCType();
                 SendReceive.SendAndReceive(communication, receive, sendCmd, out result);
                 var response = result[3];
@@ -71,7 +70,7 @@ namespace BidentifieR100
                 {
                     SendReceive.SendAndReceive(communication, receive, item, out result);
                 }
-                int time = Convert.ToInt16(result[3]);
+                int time = result[3];
                 mainWindow.TimeIntervalText.Text = time.ToString();
             }
             catch (Exception)

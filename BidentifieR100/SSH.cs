@@ -33,7 +33,7 @@ namespace BidentifieR100
 
                     if (command.Contains("websimulator"))
                     {
-                        var commandRead1 = sshClient.RunCommand(command);
+                        sshClient.RunCommand(command);
                         if( command == EvdebexCmd.SSH_Status)
                         {
                             Thread.Sleep(3000);

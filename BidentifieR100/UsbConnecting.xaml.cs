@@ -38,7 +38,7 @@ namespace BidentifieR100
         {
             try
             {
-                Application.Current.Dispatcher.Invoke(new Action(() =>
+                Application.Current.Dispatcher.Invoke(() =>
                 {
                    
                     main.rs232Config = null;
@@ -76,7 +76,7 @@ namespace BidentifieR100
                         communication = new CommunicationRS232(rs232Config);
                         Close();
                     }
-                }), new object[] { });
+                });
 
                 
                
@@ -125,14 +125,7 @@ namespace BidentifieR100
 
         private void PortComboBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            int selWifiIndex = portComboBox.SelectedIndex;
-
-            bool isConnName = true;
-
-            if (isConnName)
-            {
-                btnOK.IsEnabled = true;
-            }
+            btnOK.IsEnabled = true;
         }
 
         private void RefreshPorts(object sender, RoutedEventArgs e)

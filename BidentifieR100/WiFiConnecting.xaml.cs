@@ -49,8 +49,7 @@ namespace BidentifieR100
                 main.Routers = accessPoints;
                 foreach (AccessPoint ap in accessPoints)
                 {
-                    bool hotspot = ap.Name.Contains("BDR-100E");
-                    if (hotspot == true)
+                    if (ap.Name.Contains("BDR-100E"))
                     {
                         listAP.Items.Add(ap.Name);
                     }
@@ -66,15 +65,11 @@ namespace BidentifieR100
                 {
                     string name = listAP.SelectedValue.ToString();
                     main.hotspotDevName = name;
-                    object item = listAP.SelectedItems[0];
                     List<AccessPoint> accessPoints = wifi.GetAccessPoints();
                     AccessPoint selectedAP = accessPoints.Where(x => x.Name == name).FirstOrDefault();
                     if (selectedAP != null)
                     {
-                        string pass = "";
-                        pass = GeneratePassword(name);
-                        bool stat = connectToWiFi(selectedAP, pass);
-                        return stat;
+                        return ConnectToWiFi(selectedAP, GeneratePassword(name));
                     }
                 }
             }
@@ -117,13 +112,11 @@ namespace BidentifieR100
         {
             string pre = "00";
             string[] arr = name.Split('-');
-            string pass = pre + arr[2];
-            string password = pass;
-            return password;
+            return pre + arr[2];
         }
 
         #region Wifi
-        public bool connectToWiFi(AccessPoint ap, string password)
+        public bool ConnectToWiFi(AccessPoint ap, string password)
         {
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait; //Всякие штуки для анимации удержания курсора во время подключения
             AuthRequest authRequest = new AuthRequest(ap);
@@ -137,11 +130,7 @@ namespace BidentifieR100
 
         private void ListAP_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            int a = listAP.SelectedIndex;
-            if (true)
-            {
-                connect_btn.IsEnabled = true;
-            }
+            connect_btn.IsEnabled = true;
         }
     }
 }

@@ -35,8 +35,7 @@ public static class CheckSumFlir
 			n = (ushort)(n + 1);
 		}
 
-		byte[] array1 = { (byte)((accum & 0xff00) >> 8), (byte)(accum & 0x00ff) };
-		return array1;
+		return new byte[] { (byte)((accum & 0xff00) >> 8), (byte)(accum & 0x00ff) };
 
 	}
 }
