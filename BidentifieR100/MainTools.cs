@@ -44,24 +44,24 @@ namespace BidentifieR100
 
         public void ChangeDeviceImage()
         {
-            switch (deviceId)
+            switch ((EngineTypeFLR)deviceId)
             {
-                case 0x30:
+                case EngineTypeFLR.TAUIR60:
                     mainWindow.DeviceImageBox.Source = new BitmapImage(new Uri("pack://application:,,,/DeviceImage/IDR60.png"));
                     break;
-                case 0x31:
+                case EngineTypeFLR.TAUIR100:
                     mainWindow.DeviceImageBox.Source = new BitmapImage(new Uri("pack://application:,,,/DeviceImage/IDR100.png"));
                     break;
-                case 0x32:
+                case EngineTypeFLR.TAUDiana:
                     mainWindow.DeviceImageBox.Source = new BitmapImage(new Uri("pack://application:,,,/DeviceImage/DianaIR.png"));
                     break;
-                case 0x33:
+                case EngineTypeFLR.TauTir:
                     mainWindow.DeviceImageBox.Source = new BitmapImage(new Uri("pack://application:,,,/DeviceImage/TIRM35.png"));
                     break;
-                case 0x34:
+                case EngineTypeFLR.TauBDR:
                     mainWindow.DeviceImageBox.Source = new BitmapImage(new Uri("pack://application:,,,/DeviceImage/Bidentifierlow.png"));
                     break;
-                case 0x35:
+                case (EngineTypeFLR)0x35:
                     mainWindow.DeviceImageBox.Source = new BitmapImage(new Uri("pack://application:,,,/DeviceImage/Bidentifierlow.png"));
                     break;
             }

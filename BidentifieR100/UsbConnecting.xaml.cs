@@ -49,7 +49,7 @@ namespace BidentifieR100
                     {
                         if (main.rs232Config == null)
                         {
-                            selectedBaudrate = CommunicationRS232.ConvertBaudRateFromIntToInt(57600);
+                            selectedBaudrate = EvdebexSDK.Communication.BaudRate.BAUD_RATE_57600;
                             rs232Config = new RS232Comm(portComboBox.SelectedItem.ToString(), selectedBaudrate);
                             Thread.Sleep(150);
                             communication = new CommunicationRS232(rs232Config);
@@ -65,7 +65,7 @@ namespace BidentifieR100
                         else
                         {
                             rs232Config = main.rs232Config;
-                            selectedBaudrate = CommunicationRS232.ConvertBaudRateFromIntToInt(57600);
+                            selectedBaudrate = EvdebexSDK.Communication.BaudRate.BAUD_RATE_57600;
                             rs232Config.BaudRate = selectedBaudrate;
                             communication = main.communication;
                         }

@@ -34,14 +34,6 @@ namespace EvdebexSDK.Communication
         }
 
         /// <summary>
-        /// Converts a baud rate number to its BaudRate.
-        /// </summary>
-        public static BaudRate ConvertBaudRateFromIntToInt(int baudRate)
-        {
-            return (BaudRate)baudRate;
-        }
-
-        /// <summary>
         /// The Evdebex header 0xE6 until a reader sets another, so that ReceiveText works on a fresh link.
         /// </summary>
         public byte HandShake { get; set; } = 0xE6;
