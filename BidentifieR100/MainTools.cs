@@ -411,7 +411,7 @@ namespace BidentifieR100
                     Array.Copy(result, 3, lat, 0, result.Length - 4);
                     string resLat = System.Text.Encoding.UTF8.GetString(lat);
 
-                    SendReceive.SendAndReceive(communication, receive, EvdebexCmd.GET_LNT, out result);
+                    SendReceive.SendAndReceive(communication, receive, EvdebexCmd.GET_LNG, out result);
                     byte[] lon = new byte[result.Length - 4];
                     Array.Copy(result, 3, lon, 0, result.Length - 4);
                     string resLon = System.Text.Encoding.UTF8.GetString(lon);                         

@@ -1582,7 +1582,7 @@ namespace BidentifieR100
                         catch (Exception ex)
                         {
                         }
-                        SSH.SendToMcuSsh(EvdebexCmd.SSH_GET_STANDBY_ON, sshClient);
+                        SSH.SendToMcuSsh(EvdebexCmd.SSH_STANDBY_ON, sshClient);
                         StandByBtn.Content = "Wake Up";
                         standBy = true;
                         DisableEnableUIElements(false);
@@ -1593,7 +1593,7 @@ namespace BidentifieR100
 
                         Mouse.OverrideCursor = Cursors.Wait;
                         StatusRequestTimer(false);
-                        SSH.SendToMcuSsh(EvdebexCmd.SSH_GET_STANDBY_OFF, sshClient);
+                        SSH.SendToMcuSsh(EvdebexCmd.SSH_STANDBY_OFF, sshClient);
                         StandByBtn.Content = "Stand By";
                         standBy = false;
                         DisableEnableUIElements(true);

@@ -43,7 +43,7 @@ public class EvdebexCmd
     public static byte[] GetNucInterval = new byte[] { 0xE6, 0x05, 0x30, 0x00 };
     public static byte[] SetNucInterval = new byte[] { 0xE6, 0x05, 0x30 };
     public static byte[] NucType = new byte[] { 0xE6, 0x05, 0x31 };
-    public static byte[] Pallette = new byte[] { 0xE6, 0x05, 0x32 };
+    public static byte[] Palette = new byte[] { 0xE6, 0x05, 0x32 };
     public static byte[] SetResetDevice = new byte[] { 0xE6, 0x05, 0x34, 0x00 };
     public static byte[] GetReticleState = new byte[] { 0xE6, 0x05, 0x35, 0x00 };
     public static byte[] GetZoomStatus = new byte[] { 0xE6, 0x05, 0x36, 0x00 };
@@ -59,7 +59,7 @@ public class EvdebexCmd
     public static byte[] Isotherm = new byte[] { 0x05 };
     public static byte[] GetNucType = new byte[] { 0x00 };
     public static byte[] SetManualNuc = new byte[] { 0x01 };
-    public static byte[] SetExternelNuc = new byte[] { 0x03 };
+    public static byte[] SetExternalNuc = new byte[] { 0x03 };
     public static byte[] SetAutoNuc = new byte[] { 0x02 };
     public static byte[] GetSnapshotNumber = new byte[] { 0x00 };
     public static byte[] LiveView = new byte[] { 0x01 };
@@ -83,7 +83,7 @@ public class EvdebexCmd
     public static byte[] getYoffset = new byte[] { 0xE6, 0x05, 0x0B, 0x00 };
     public static byte[] setGain = new byte[] { 0xE6, 0x05, 0x01 };
     public static byte[] setOffset = new byte[] { 0xE6, 0x05, 0x02 };
-    public static byte[] setLuminace = new byte[] { 0xE6, 0x05, 0x03 };
+    public static byte[] setLuminance = new byte[] { 0xE6, 0x05, 0x03 };
     public static byte[] getGain = new byte[] { 0xE6, 0x05, 0x05, 0x00 };
     public static byte[] getOffset = new byte[] { 0xE6, 0x05, 0x06, 0x00 };
     public static byte[] getLuminance = new byte[] { 0xE6, 0x05, 0x07, 0x00 };
@@ -150,7 +150,7 @@ public class EvdebexCmd
     public static byte[] DISPLAY_TURN_OFF = new byte[] { 0xE6, 0x05, 0x50, 0x01, 0x00 };
     public static byte[] DISPLAY_TURN_ON = new byte[] { 0xE6, 0x05, 0x50, 0x02, 0x00 };
     public static byte[] GET_LAT = new byte[] { 0xE6, 0x06, 0x61, 0x03, 0x01, 0x00 }; //Get Latitude
-    public static byte[] GET_LNT = new byte[] { 0xE6, 0x06, 0x61, 0x03, 0x02, 0x00 }; //Get Longtitude
+    public static byte[] GET_LNG = new byte[] { 0xE6, 0x06, 0x61, 0x03, 0x02, 0x00 }; //Get Longtitude
     public static byte[] Get_LRF_DMC_TRG = new byte[] { 0xE6, 0x05, 0x69, 0x00, 0x00 };
     public static byte[] DMC_OFF = new byte[] { 0xE6, 0x06, 0x65, 0x04, 0x00, 0x00 };
     public static byte[] DMC_ON = new byte[] { 0xE6, 0x06, 0x65, 0x04, 0x01, 0x00 };
@@ -198,9 +198,9 @@ public class EvdebexCmd
     public static string SSH_GET_NUC = "/home/user/bidentifier/websimulator.py e605310000";
     public static string SSH_GET_NUC_INTERVAL = "/home/user/bidentifier/websimulator.py e605300000";
 
-    public static string SSH_GET_STANDBY_ON = "/home/user/bidentifier/websimulator.py e605520100";
-    public static string SSH_GET_STANDBY_OFF = "/home/user/bidentifier/websimulator.py e605520300";
-    public static string SSH_GET_STANDBY_GET = "/home/user/bidentifier/websimulator.py e605520000";
+    public static string SSH_STANDBY_ON = "/home/user/bidentifier/websimulator.py e605520100";
+    public static string SSH_STANDBY_OFF = "/home/user/bidentifier/websimulator.py e605520300";
+    public static string SSH_GET_STANDBY = "/home/user/bidentifier/websimulator.py e605520000";
     public static string SSH_DEVICE_ON = "/home/user/bidentifier/websimulator.py e605530100";
     public static string SSH_DEVICE_OFF = "/home/user/bidentifier/websimulator.py e605530200";
 

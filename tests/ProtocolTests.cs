@@ -58,7 +58,7 @@ namespace BidentifieR.Tests
         [Fact]
         public void ShellStandByOnCarriesTheCableFrame()
         {
-            Assert.Equal(System.Convert.ToHexString(EvdebexCmd.DeviceStandByOn), EvdebexCmd.SSH_GET_STANDBY_ON.Split(' ').Last(), true);
+            Assert.Equal(System.Convert.ToHexString(EvdebexCmd.DeviceStandByOn), EvdebexCmd.SSH_STANDBY_ON.Split(' ').Last(), true);
         }
 
         /// <summary>

@@ -122,7 +122,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] extNuc()
         {
-            byte[] returnCmd = CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetExternelNuc));
+            byte[] returnCmd = CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetExternalNuc));
             return returnCmd;
         }
 
@@ -160,7 +160,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override byte[] GetCurrentPalette()
         {
-            byte[] queryPaletteType = ConcatTool.Concat(EvdebexCmd.Pallette, EvdebexCmd.GetCurrentPalette);
+            byte[] queryPaletteType = ConcatTool.Concat(EvdebexCmd.Palette, EvdebexCmd.GetCurrentPalette);
             byte[] returnCmd = CheckSumOptix.CheckSum(queryPaletteType);
             return returnCmd;
         }
@@ -347,7 +347,7 @@ namespace BidentifieR100.Protocols
 
         private byte[] PaletteCommands(byte[] argument)
         {
-            byte[] returnCmd = CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.Pallette, argument));
+            byte[] returnCmd = CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.Palette, argument));
             return returnCmd;
         }
 
@@ -524,7 +524,7 @@ namespace BidentifieR100.Protocols
         /// <returns></returns>
         public override List<byte[]> SetExternalNuc()
         {
-            List<byte[]> returnCmd = new List<byte[]>() { CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetExternelNuc)) };
+            List<byte[]> returnCmd = new List<byte[]>() { CheckSumOptix.CheckSum(ConcatTool.Concat(EvdebexCmd.NucType, EvdebexCmd.SetExternalNuc)) };
             return returnCmd;
         }
 
