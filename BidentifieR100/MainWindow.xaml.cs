@@ -69,7 +69,7 @@ namespace BidentifieR100
         public const string psw = "SSH_PASSWORD_PLACEHOLDER";
         private const string clientHost = "";
         public string hotspotDevName;
-        private string dMCState, lockState;
+        private string dmcState, lockState;
         public List<AccessPoint> Routers { get; set; }
         private VideoSourcePlayer videoSourcePlayer;
         private bool devicePowerFlag = true;
@@ -83,7 +83,7 @@ namespace BidentifieR100
         private int videoResolutionIndex = 2;
         private bool startUpFlag = true;
         private BitmapImage _LogoImage, _LogoScript;
-        private string gPSState;
+        private string gpsState;
         private bool lrf_enable;
         private bool dmc_Enable;
         private bool gps_Enable;
@@ -125,20 +125,20 @@ namespace BidentifieR100
 
         public string DMCState
         {
-            get { return dMCState; }
+            get { return dmcState; }
             set
             {
-                dMCState = value;
+                dmcState = value;
                 OnPropertyChanged("DMCState");
             }
         }
 
         public string GPSState
         {
-            get { return gPSState; }
+            get { return gpsState; }
             set
             {
-                gPSState = value;
+                gpsState = value;
                 OnPropertyChanged("GPSState");
             }
         }

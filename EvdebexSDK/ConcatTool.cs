@@ -4,12 +4,12 @@ using System;
 
 public class ConcatTool
 {
-	public static byte[] Concat(byte[] _first, byte[] _second, byte[] _second1)
+	public static byte[] Concat(byte[] _first, byte[] _second, byte[] _third)
 	{
-		byte[] result = new byte[_first.Length + _second1.Length + _second.Length];
+		byte[] result = new byte[_first.Length + _third.Length + _second.Length];
 		System.Buffer.BlockCopy(_first, 0, result, 0, _first.Length);
 		System.Buffer.BlockCopy(_second, 0, result, _first.Length, _second.Length);
-		System.Buffer.BlockCopy(_second1, 0, result, _first.Length + _second.Length, _second1.Length);
+		System.Buffer.BlockCopy(_third, 0, result, _first.Length + _second.Length, _third.Length);
 		return result;
 	}
 
@@ -41,36 +41,36 @@ public class ConcatTool
 	}
 
 
-	public static byte[] Concat(byte[] _first, byte[] _second, byte[] _second1, byte[] _second3, byte[] _second4)
+	public static byte[] Concat(byte[] _first, byte[] _second, byte[] _third, byte[] _fourth, byte[] _fifth)
 	{
-		byte[] result = new byte[_first.Length + _second1.Length + _second.Length + _second3.Length + _second4.Length];
+		byte[] result = new byte[_first.Length + _third.Length + _second.Length + _fourth.Length + _fifth.Length];
 		System.Buffer.BlockCopy(_first, 0, result, 0, _first.Length);
 		System.Buffer.BlockCopy(_second, 0, result, _first.Length, _second.Length);
-		System.Buffer.BlockCopy(_second1, 0, result, _first.Length + _second.Length, _second1.Length);
-		System.Buffer.BlockCopy(_second3, 0, result, _first.Length + _second.Length + _second1.Length, _second3.Length);
-		System.Buffer.BlockCopy(_second4, 0, result, _first.Length + _second.Length + _second1.Length + _second3.Length, _second4.Length);
+		System.Buffer.BlockCopy(_third, 0, result, _first.Length + _second.Length, _third.Length);
+		System.Buffer.BlockCopy(_fourth, 0, result, _first.Length + _second.Length + _third.Length, _fourth.Length);
+		System.Buffer.BlockCopy(_fifth, 0, result, _first.Length + _second.Length + _third.Length + _fourth.Length, _fifth.Length);
 		return result;
 	}
 
-	public static byte[] Concat(byte[] _first, byte[] _second, byte[] _second1, byte[] _second3)
+	public static byte[] Concat(byte[] _first, byte[] _second, byte[] _third, byte[] _fourth)
 	{
-		byte[] result = new byte[_first.Length + _second1.Length + _second.Length + _second3.Length];
+		byte[] result = new byte[_first.Length + _third.Length + _second.Length + _fourth.Length];
 		System.Buffer.BlockCopy(_first, 0, result, 0, _first.Length);
 		System.Buffer.BlockCopy(_second, 0, result, _first.Length, _second.Length);
-		System.Buffer.BlockCopy(_second1, 0, result, _first.Length + _second.Length, _second1.Length);
-		System.Buffer.BlockCopy(_second3, 0, result, _first.Length + _second.Length + _second1.Length, _second3.Length);
+		System.Buffer.BlockCopy(_third, 0, result, _first.Length + _second.Length, _third.Length);
+		System.Buffer.BlockCopy(_fourth, 0, result, _first.Length + _second.Length + _third.Length, _fourth.Length);
 		return result;
 	}
 
-	public static byte[] Concat(byte[] _first, byte[] _second, byte[] _second1, byte[] _second3, byte[] _second4, byte[] _second5)
+	public static byte[] Concat(byte[] _first, byte[] _second, byte[] _third, byte[] _fourth, byte[] _fifth, byte[] _sixth)
 	{
-		byte[] result = new byte[_first.Length + _second1.Length + _second.Length + _second3.Length + _second4.Length + _second5.Length];
+		byte[] result = new byte[_first.Length + _third.Length + _second.Length + _fourth.Length + _fifth.Length + _sixth.Length];
 		System.Buffer.BlockCopy(_first, 0, result, 0, _first.Length);
 		System.Buffer.BlockCopy(_second, 0, result, _first.Length, _second.Length);
-		System.Buffer.BlockCopy(_second1, 0, result, _first.Length + _second.Length, _second1.Length);
-		System.Buffer.BlockCopy(_second3, 0, result, _first.Length + _second.Length + _second1.Length, _second3.Length);
-		System.Buffer.BlockCopy(_second4, 0, result, _first.Length + _second.Length + _second1.Length + _second3.Length, _second4.Length);
-		System.Buffer.BlockCopy(_second5, 0, result, _first.Length + _second.Length + _second1.Length + _second3.Length + _second4.Length, _second5.Length);
+		System.Buffer.BlockCopy(_third, 0, result, _first.Length + _second.Length, _third.Length);
+		System.Buffer.BlockCopy(_fourth, 0, result, _first.Length + _second.Length + _third.Length, _fourth.Length);
+		System.Buffer.BlockCopy(_fifth, 0, result, _first.Length + _second.Length + _third.Length + _fourth.Length, _fifth.Length);
+		System.Buffer.BlockCopy(_sixth, 0, result, _first.Length + _second.Length + _third.Length + _fourth.Length + _fifth.Length, _sixth.Length);
 		return result;
 	}
 

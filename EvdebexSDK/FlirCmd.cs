@@ -72,7 +72,7 @@ public static class FlirCmd
 	public static byte[] GET_FFC_TYPE = new byte[] { Convert.ToByte(110), Convert.ToByte(0), Convert.ToByte(0), Convert.ToByte(11), Convert.ToByte(0), Convert.ToByte(0), Convert.ToByte(47), Convert.ToByte(74), Convert.ToByte(0), Convert.ToByte(0) };
 	public static byte[] SET_DEFAULTS = new byte[] { Convert.ToByte(110), Convert.ToByte(0), Convert.ToByte(0), Convert.ToByte(1), Convert.ToByte(0), Convert.ToByte(0), Convert.ToByte(232), Convert.ToByte(139), Convert.ToByte(0), Convert.ToByte(0) };
 	public static byte[] TAKE_SNAPSHOT = new byte[] { Convert.ToByte(22), Convert.ToByte(0) };
-	public static byte[] GET_SNAP_ADDRES = new byte[] { Convert.ToByte(110), Convert.ToByte(0), Convert.ToByte(0), Convert.ToByte(214), Convert.ToByte(0), Convert.ToByte(4), Convert.ToByte(72), Convert.ToByte(11) };
+	public static byte[] GET_SNAP_ADDRESS = new byte[] { Convert.ToByte(110), Convert.ToByte(0), Convert.ToByte(0), Convert.ToByte(214), Convert.ToByte(0), Convert.ToByte(4), Convert.ToByte(72), Convert.ToByte(11) };
 
 	//Flir Settings
 	//###################################################################################################
@@ -133,8 +133,8 @@ public static class FlirCmd
 	public static byte[] DIGITAL_OUTPUT_CMOS_Mode_8bit = new byte[] { 6, 1 };
 	public static byte[] DIGITAL_OUTPUT_SET_LVDS_Mode_14Bit = new byte[] { 7, 0 };
 	public static byte[] DIGITAL_OUTPUT_SET_LVDS_Mode_8bit = new byte[] { 7, 1 };
-	public static byte[] DIGITAL_OUTPUT_CMOS_Get_Depht = new byte[] { 8, 0 };
-	public static byte[] DIGITAL_OUTPUT_LVDS_Get_Depht = new byte[] { 9, 0 };
+	public static byte[] DIGITAL_OUTPUT_CMOS_Get_Depth = new byte[] { 8, 0 };
+	public static byte[] DIGITAL_OUTPUT_LVDS_Get_Depth = new byte[] { 9, 0 };
 
 	///
 	///STRETCH_MODE
@@ -150,12 +150,12 @@ public static class FlirCmd
 	///AGC_TYPE
 	///AGC_TYPE
 	///AGC_TYPE
-	public static byte[] AGS_TYPE_Histogram = new byte[] { 0, 0 };
-	public static byte[] AGS_TYPE_Ones_Bright = new byte[] { 0, 1 };
-	public static byte[] AGS_TYPE_Auto_Bright = new byte[] { 0, 2 };
-	public static byte[] AGS_TYPE_Manual = new byte[] { 0, 3 };
-	public static byte[] AGS_TYPE_not_defined = new byte[] { 0, 4 };
-	public static byte[] AGS_TYPE_linear_ = new byte[] { 0, 5 };
+	public static byte[] AGC_TYPE_Histogram = new byte[] { 0, 0 };
+	public static byte[] AGC_TYPE_Ones_Bright = new byte[] { 0, 1 };
+	public static byte[] AGC_TYPE_Auto_Bright = new byte[] { 0, 2 };
+	public static byte[] AGC_TYPE_Manual = new byte[] { 0, 3 };
+	public static byte[] AGC_TYPE_not_defined = new byte[] { 0, 4 };
+	public static byte[] AGC_TYPE_linear_ = new byte[] { 0, 5 };
 
 	public static byte[] LENS_NUMBER_0 = new byte[] { 0, 0 };
 	public static byte[] LENS_NUMBER_1 = new byte[] { 0, 1 };
@@ -175,7 +175,7 @@ public static class FlirCmd
 	public static byte[] TEST_PATTERN_off = new byte[] { 00, 00 };
 	public static byte[] TEST_PATTERN_14_bit_ascending = new byte[] { 0, 1 };
 	public static byte[] TEST_PATTERN_big_vertical = new byte[] { 0, 3 };
-	public static byte[] TEST_PATTERNN_horizontal_shade = new byte[] { 0, 4 };
+	public static byte[] TEST_PATTERN_horizontal_shade = new byte[] { 0, 4 };
 	public static byte[] TEST_PATTERN_factory_use = new byte[] { 0, 5 };
 	public static byte[] TEST_PATTERN_color_bars = new byte[] { 0, 6 };
 	public static byte[] TEST_PATTERN_ramp_with_steps = new byte[] { 0, 8 };

@@ -34,8 +34,8 @@ public class OpgalCmd
 	//sendPosition;
 	public static byte[] sendPosition = { 0xA9, 0x08, 0x1E, 0x00, 0x00, 0x60, 0x09, 0x48 };
 
-	//savePosistion;
-	public static byte[] savePosistion = { 0xA9, 0x05, 0x14, 0x00, 0x3E };
+	//savePosition;
+	public static byte[] savePosition = { 0xA9, 0x05, 0x14, 0x00, 0x3E };
 
 	//getNucTimeInterval;
 	public static byte[] getNucTimeInterval = { 0xA9, 0x05, 0x07, 0x00, 0x4B };
@@ -50,11 +50,11 @@ public class OpgalCmd
 	//Zoom Auto Tracker ZAT;
 	//===============
 
-	//horizontalCheched;
-	public static byte[] horizontalCheched = { 0xA9, 0x05, 0x75, 0x03, 0x5A };
+	//horizontalChecked;
+	public static byte[] horizontalChecked = { 0xA9, 0x05, 0x75, 0x03, 0x5A };
 
-	//horizontalUnCheched;
-	public static byte[] horizontalUnCheched = { 0xA9, 0x05, 0x75, 0x02, 0x5B };
+	//horizontalUnChecked;
+	public static byte[] horizontalUnChecked = { 0xA9, 0x05, 0x75, 0x02, 0x5B };
 
 	//verticalChecked;
 	public static byte[] verticalChecked = { 0xA9, 0x05, 0x75, 0x01, 0x5C };
@@ -117,7 +117,7 @@ public class OpgalCmd
 	//Program File;
 	//==================
 	public static byte[] startProgramFile = { 0xA9, 0x07, 0xA1 };
-	public static byte[] pogramFileUploadData = { 0xA9, 0x86, 0xA8 };
+	public static byte[] programFileUploadData = { 0xA9, 0x86, 0xA8 };
 	//==================
 	//Save_Parameters;
 	//==================
