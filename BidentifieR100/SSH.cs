@@ -45,9 +45,9 @@ namespace BidentifieR100
                     }
                     else
                     {
-                        var commandRead1 = sshClient.RunCommand(command);
+                        var commandRead = sshClient.RunCommand(command);
                         Thread.Sleep(650);
-                        output = commandRead1.Result;
+                        output = commandRead.Result;
 
                        Debug.Print("new" + output);
                     }

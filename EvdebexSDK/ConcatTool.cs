@@ -15,11 +15,11 @@ public class ConcatTool
 
 	public static byte[] Concat(byte[] _first, byte _mid, byte[] _second)
 	{
-		byte[] array1 = { _mid };
-		byte[] result = new byte[_first.Length + _second.Length + array1.Length];
+		byte[] middle = { _mid };
+		byte[] result = new byte[_first.Length + _second.Length + middle.Length];
 		System.Buffer.BlockCopy(_first, 0, result, 0, _first.Length);
-		System.Buffer.BlockCopy(array1, 0, result, _first.Length, array1.Length);
-		System.Buffer.BlockCopy(_second, 0, result, _first.Length + array1.Length, _second.Length);
+		System.Buffer.BlockCopy(middle, 0, result, _first.Length, middle.Length);
+		System.Buffer.BlockCopy(_second, 0, result, _first.Length + middle.Length, _second.Length);
 		return result;
 	}
 

@@ -93,7 +93,7 @@ namespace BidentifieR100.Protocols
         /// <summary>
         /// Command Set to dowload snapshot data.
         /// </summary>
-        /// <param name="addressImg">Addres of Image data.</param>
+        /// <param name="addressImg">Address of Image data.</param>
         /// <param name="buffSizeImg"></param>
         /// <returns></returns>
         public override byte[] DownloadImage(byte[] addressImg, byte[] buffSizeImg)
@@ -255,10 +255,10 @@ namespace BidentifieR100.Protocols
         public override byte[] GetSnapshotNumberByteArea()
         {
             byte[] checkSum1 = CheckSumFlir.CheckSum(ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4), ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4).Length);
-            byte[] checkSum3 = CheckSumFlir.CheckSum(FlirCmd.GetSnapshotNumberByteArea, FlirCmd.GetSnapshotNumberByteArea.Length);
+            byte[] checkSum2 = CheckSumFlir.CheckSum(FlirCmd.GetSnapshotNumberByteArea, FlirCmd.GetSnapshotNumberByteArea.Length);
 
             byte[] returnCmd = ConcatTool.Concat(FlirCmd.GET_NUC_ADDRESS, FlirCmd.byteCount4, checkSum1,
-                FlirCmd.GetSnapshotNumberByteArea, checkSum3);
+                FlirCmd.GetSnapshotNumberByteArea, checkSum2);
             return returnCmd;
         }
 
@@ -648,7 +648,7 @@ namespace BidentifieR100.Protocols
 
         /// <inheritdoc />
         /// <summary>
-        /// Strech mode for color pallete improving.
+        /// Stretch mode for color palette improving.
         /// </summary>
         /// <returns></returns>
         ///
