@@ -76,7 +76,7 @@ namespace BidentifieR100
             catch (Exception exc) { MessageBox.Show(exc.ToString()); }
             return false;
         }
-        private void Wifi()
+        private void ConnectToHotspot()
         {
             try
             {
@@ -126,7 +126,7 @@ namespace BidentifieR100
         }
         #endregion
 
-        private void Connect_btn_Click(object sender, RoutedEventArgs e) => Wifi();
+        private void Connect_btn_Click(object sender, RoutedEventArgs e) => ConnectToHotspot();
 
         private void ListAP_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
