@@ -206,7 +206,7 @@ public static class FlirCmd
 
 	public static byte[] MEMORY_STATUS_Complete = new byte[] { 00, 00 };
 	public static byte[] MEMORY_STATUS_Erase_Error = new byte[] { 255, 255 };
-	public static byte[] MEMORY_STATUS_Write_Error = new byte[] { 255, 255 };
+	public static byte[] MEMORY_STATUS_Write_Error = new byte[] { 255, 254 };
 
 	public static byte[] WHITE_HOT = new byte[] { 0, 0 };
 	public static byte[] BLACK_HOT = new byte[] { 0, 1 };

@@ -77,6 +77,7 @@ namespace BidentifieR.Tests
             Assert.False(erc.ReturnedReticleState(new byte[] { 0xA8, 0x06, 0x16, 0x0B, 0x00 }));
             Assert.Equal(1, erc.ReturnPaletteValue(new byte[] { 0xA8, 0x06, 0x16, 0x02, 0x00 }));
             Assert.Equal(0, erc.ReturnPaletteValue(new byte[] { 0xA8, 0x06, 0x16, 0x05, 0x00 }));
+            Assert.NotEqual(FlirCmd.MEMORY_STATUS_Erase_Error, FlirCmd.MEMORY_STATUS_Write_Error);
         }
     }
 }
