@@ -27,7 +27,7 @@ namespace BidentifieR100
                 }
                 return value;
             }
-            catch {return value; }
+            catch { throw; }
         }
 
         public static sbyte GetHorizontalAlignment(bool leftChecked, ICommunication communication, IReceive receive)
@@ -47,7 +47,7 @@ namespace BidentifieR100
                 }
                 return value;
             }
-            catch { return value; }
+            catch { throw; }
         }
 
         public static void SetXAlignValue(sbyte displayNum, sbyte value, ICommunication communication, IReceive receive)

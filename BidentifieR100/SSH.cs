@@ -79,7 +79,7 @@ namespace BidentifieR100
                 }
                 catch (Exception exc)
                 {
-
+                    throw;
                 }
 
             }

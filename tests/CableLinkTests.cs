@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Text;
 using System.Threading.Tasks;
@@ -65,7 +66,8 @@ namespace BidentifieR.Tests
         }
 
         /// <summary>
-        /// Alignment reads the left value from result[3] and the right one from result[4], and sends set frames with their checksum.
+        /// Alignment reads the left value from result[3] and the right one from result[4], and sends set frames with their checksum;
+        /// with no reply there is no value.
         /// </summary>
         [Fact]
         public void AlignmentGetsAndSetsThroughTheLink()
@@ -84,6 +86,8 @@ namespace BidentifieR.Tests
             device = cable.Answer(CheckSumOptix.CheckSum(new byte[] { 0xE6, 0x05, 0x41, 0x01 }));
             Alignment.SetXAlignValue(1, -5, cable.Link, receive);
             Assert.Equal(new byte[] { 0xE6, 0x06, 0x41, 0x01, 0xFB, 0x5B }, device.Result);
+
+            Assert.ThrowsAny<Exception>(() => Alignment.GetVerticalAlignment(true, cable.Link, receive));
         }
     }
 }

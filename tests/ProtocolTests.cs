@@ -1,4 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
+using BidentifieR100;
+using BidentifieR100.Interfaces;
+using EvdebexSDK.Communication;
 using BidentifieR100.Protocols;
 using Xunit;
 
@@ -78,6 +82,65 @@ namespace BidentifieR.Tests
             Assert.Equal(1, erc.ReturnPaletteValue(new byte[] { 0xA8, 0x06, 0x16, 0x02, 0x00 }));
             Assert.Equal(0, erc.ReturnPaletteValue(new byte[] { 0xA8, 0x06, 0x16, 0x05, 0x00 }));
             Assert.NotEqual(FlirCmd.MEMORY_STATUS_Erase_Error, FlirCmd.MEMORY_STATUS_Write_Error);
+        }
+
+        /// <summary>
+        /// The Flir readers read the two length bytes as unsigned: a reply of 0x8000 bytes comes whole.
+        /// </summary>
+        [Fact]
+        public void FlirReadersTakeLengthsFrom0x8000()
+        {
+            byte[] reply = new byte[1 + 7 + 0x8000 + 2];
+            reply[0] = 0x6E;
+            reply[4] = 0x80;
+            foreach (IReceive reader in new IReceive[] { new ReceiveImage(), new ReceiveFlir() })
+            {
+                byte[] received = null;
+
+                Assert.True(reader.Receive(new MemoryLink(reply), ref received));
+                Assert.Equal(reply, received);
+            }
+        }
+
+        /// <summary>
+        /// A link whose received bytes are all there from the start.
+        /// </summary>
+        private sealed class MemoryLink : ICommunication
+        {
+            private readonly Queue<byte> bytes;
+
+            public MemoryLink(byte[] received)
+            {
+                bytes = new Queue<byte>(received);
+            }
+
+            public byte HandShake { get; set; }
+
+            public int BytesToRead => bytes.Count;
+
+            public void Open() { }
+
+            public void Close() { }
+
+            public void Send(byte[] data) { }
+
+            public byte[] Receive(int offset, int count)
+            {
+                byte[] buffer = new byte[offset + count];
+                for (int i = 0; i < count; i++)
+                {
+                    buffer[offset + i] = bytes.Dequeue();
+                }
+                return buffer;
+            }
+
+            public void WaitForHandShake(ref byte[] handShake, int timeoutMs)
+            {
+                while (bytes.Count > 0 && handShake[0] != HandShake)
+                {
+                    handShake[0] = bytes.Dequeue();
+                }
+            }
         }
     }
 }

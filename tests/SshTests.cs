@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using BidentifieR100;
 using Renci.SshNet;
 using Xunit;
@@ -55,6 +56,19 @@ namespace BidentifieR.Tests
             using SshClient client = new SshClient("127.0.0.1", "user", "none");
 
             Assert.Equal("", SSH.SendToMcuSsh("echo plain", client));
+        }
+
+        /// <summary>
+        /// SftpDownload from a device that cannot be reached (path.txt names this machine, as root) fails for UPnPParser to see.
+        /// </summary>
+        [Fact]
+        public void PlaylistDownloadThatFailsThrows()
+        {
+            string folder = Directory.CreateTempSubdirectory("media").FullName + "/";
+            File.WriteAllText(folder + "path.txt", "127.0.0.1");
+
+            Assert.ThrowsAny<Exception>(() => SSH.SftpDownload(folder));
+            Directory.Delete(folder, true);
         }
     }
 }

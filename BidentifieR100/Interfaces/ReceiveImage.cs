@@ -22,14 +22,14 @@ namespace BidentifieR100.Interfaces
         }
 
         /// <summary>
-        /// a method to convert 2 bytes to short type number. Data to be converted first geats
+        /// a method to convert 2 bytes to an unsigned int number. Data to be converted first geats
         /// shifted 8 bits and then logicaly or gated with other bit.
         /// </summary>
         /// <param name="data">2 byte data to be converted</param>
-        /// <returns>converted short type number</returns>
-        private short hexToInt(byte[] data)
+        /// <returns>converted number, 0 to 65535</returns>
+        private int hexToInt(byte[] data)
         {
-            short result = -1;
+            int result = -1;
             if (data.Length == 0)
             {
                 return -1;
@@ -40,7 +40,7 @@ namespace BidentifieR100.Interfaces
             }
             else
             {
-                result = (short)(data[0] << 8 | data[1]);
+                result = data[0] << 8 | data[1];
                 return result;
             }
         }
