@@ -106,6 +106,8 @@ namespace BidentifieR100
         {
             try
             {
+                this.Dispatcher.Invoke(() => Mouse.OverrideCursor = Cursors.Wait);
+                var replies = conf.Devices.ToDictionary(item => item, item => PingDevice(item.IP_Address, 3));
                 this.Dispatcher.Invoke(() =>
                 {
 
@@ -118,7 +120,7 @@ namespace BidentifieR100
 
                             var ip = item.IP_Address;
 
-                            PingReply reply = PingDevice(ip, 3);
+                            PingReply reply = replies[item];
                             if (reply != null && reply.Status == IPStatus.Success)
                             {
                                 this.Dispatcher.Invoke(() =>
@@ -150,8 +152,8 @@ namespace BidentifieR100
                             }
 
                             this.list_host.UpdateLayout();
-                            this.list_host.ScrollIntoView(this.list_host.SelectedItem);
-                            this.list_host.SelectedIndex = this.list_host.Items.Count;
+                            this.list_host.ScrollIntoView(this.list_host.Items[this.list_host.Items.Count - 1]);
+                            this.list_host.SelectedIndex = this.list_host.Items.Count - 1;
 
                         }
                     }
@@ -177,7 +179,7 @@ namespace BidentifieR100
             PingReply result = null;
             try
             {
-                Ping p = new Ping();
+                using Ping p = new Ping();
                 result = p.Send(ip, 100);
                 if (result.Status != IPStatus.Success)
                 {
@@ -280,7 +282,7 @@ namespace BidentifieR100
         /// <summary>
         /// Command for setting the new SSID and Password in Local device to be able to establish client-server connection
         /// </summary>
-        private void SetNetworkSSID()
+        private bool SetNetworkSSID()
         {
             string ssid = this.ssid_txt.Text;
             string pwd = this.psw_txt.Text;
@@ -289,16 +291,20 @@ namespace BidentifieR100
                 if (string.IsNullOrEmpty(ssid))
                 {
                     MessageBox.Show("Please enter correct SSID and Password");
-                    return;
+                    return false;
                 }
 
-                this.SetClientNetworkSettingsIntoDevice(ssid, pwd);
-               
+                if (this.SetClientNetworkSettingsIntoDevice(ssid, pwd))
+                {
+                    return true;
+                }
+                MessageBox.Show("The SSID and Password could not be sent to the device!");
             }
             catch (Exception exc)
             {
 
             }
+            return false;
         }
 
         /// <summary>
@@ -306,7 +312,7 @@ namespace BidentifieR100
         /// </summary>
         /// <param name="ssid"></param>
         /// <param name="pwd"></param>
-        private  void SetClientNetworkSettingsIntoDevice(string ssid, string pwd)
+        private  bool SetClientNetworkSettingsIntoDevice(string ssid, string pwd)
         {
              try
              {
@@ -315,14 +321,14 @@ namespace BidentifieR100
                         string command1 = $"echo {ShellQuote("SSID=" + ssid)} > {filename}" ;
                         string command2 = $"echo {ShellQuote("PWD=" + pwd)} >> {filename}";
 
-                        SSH.SendToMcuSsh(command1, _mainWindow.sshClient);
+                        string sent = SSH.SendToMcuSsh(command1, _mainWindow.sshClient);
 
                         Thread.Sleep(50);
-                        SSH.SendToMcuSsh(command2, _mainWindow.sshClient);
+                        return sent != null && SSH.SendToMcuSsh(command2, _mainWindow.sshClient) != null && _mainWindow.sshClient.IsConnected;
              }
              catch (Exception exc)
              {
-
+                 return false;
              }
         }
 
@@ -428,7 +434,10 @@ namespace BidentifieR100
         /// </summary>
         private  void Add_btn_Click(object sender, RoutedEventArgs e)
         {
-            this.SetNetworkSSID();
+            if (!this.SetNetworkSSID())
+            {
+                return;
+            }
             var dialog = MessageBox.Show($"Do you want to switch connection to {this.ssid_txt.Text}?", "Question",
               MessageBoxButton.YesNo, MessageBoxImage.Warning);
             if (dialog == MessageBoxResult.Yes)
@@ -468,7 +477,9 @@ namespace BidentifieR100
                             _configurator.Write(path, conf);
 
                             Thread.Sleep(1000);
-                            PingDevicesInJson();
+                            ClearHostList();
+                            this.devices.Clear();
+                            Task.Run(() => PingDevicesInJson());
                         }
                     }
 
