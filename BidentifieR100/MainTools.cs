@@ -241,13 +241,13 @@ namespace BidentifieR100
             catch (Exception) { }
         }
 
-        public void PowerOn()
+        public bool PowerOn()
         {
             try
             {
-                SendReceive.SendAndReceive(communication, receive, EvdebexCmd.DeviceTurnOn, out result);
+                return SendReceive.SendAndReceive(communication, receive, EvdebexCmd.DeviceTurnOn, out result);
             }
-            catch (Exception) { }
+            catch (Exception) { return false; }
 
         }
 
@@ -349,6 +349,10 @@ namespace BidentifieR100
                     }
                     mainWindow.StatusRequestTimer(true); //true == start timer
                     mainWindow.localBtn.IsChecked = true;
+                }
+                else
+                {
+                    RetryConnection();
                 }
             }
             catch

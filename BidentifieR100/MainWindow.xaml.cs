@@ -55,6 +55,7 @@ namespace BidentifieR100
         private static JSON.Configurator _configurator = new JSON.Configurator();
         public static JSON.Config conf = null;
         private VideoFileWriter _writer;
+        private readonly object writerLock = new object();
         private NUCSettingsFlir nucSettingsFlir;
         public MainTools _MainTools;
         private VideoCaptureDevice videoSource;
@@ -317,7 +318,9 @@ namespace BidentifieR100
                     }
                     catch (Exception ex)
                     {
-
+                        DisableEnableUIElements(false);
+                        StatusRequestTimer(false);
+                        ConnectionLost();
                     }
                 }
             }
@@ -435,6 +438,7 @@ namespace BidentifieR100
                 string ip = File.ReadAllText(fullPathMediaFolder + "path.txt");
                 var connectionInfo = new ConnectionInfo(ip, user,
                     new PasswordAuthenticationMethod(user, psw));
+                sshClient?.Dispose();
                 sshClient = new SshClient(connectionInfo);
                 sshClient.Connect();
 
@@ -511,6 +515,7 @@ namespace BidentifieR100
                 string ip = File.ReadAllText(fullPathMediaFolder + "path.txt");
                 var connectionInfo = new ConnectionInfo(ip, user,
                     new PasswordAuthenticationMethod(user, psw));
+                sshClient?.Dispose();
                 sshClient = new SshClient(connectionInfo);
                 sshClient.Connect();
 
@@ -714,7 +719,7 @@ namespace BidentifieR100
         {
             try
             {
-                if (ipBtn.IsChecked == true || clientBtn.IsChecked == true)
+                if (this.Dispatcher.Invoke(() => ipBtn.IsChecked == true || clientBtn.IsChecked == true))
                 {
                     if (_gps)
                     {
@@ -847,7 +852,7 @@ namespace BidentifieR100
                             {
                                 rec_indication.Visibility = Visibility.Visible;
                             });
-                            string fn = fullPathMediaFolder + "VID" + DateTime.Now.ToString("ddMMyyyy_hhmmss") + ".avi";
+                            string fn = fullPathMediaFolder + "VID" + DateTime.Now.ToString("ddMMyyyy_HHmmss") + ".avi";
                             _writer = new VideoFileWriter();
                             _writer.Open(@fn, 640, 480, framerate, VideoCodec.MPEG4, 10000000);
                             _recording = true;
@@ -855,7 +860,10 @@ namespace BidentifieR100
                         else
                         {
                             record.Content = "Start Record";
-                            _recording = false;
+                            lock (writerLock)
+                            {
+                                _recording = false;
+                            }
                             Thread.Sleep(50);
                             _writer.Close();
                             Thread.Sleep(50);
@@ -1012,7 +1020,7 @@ namespace BidentifieR100
                     /////////parse
 
                     List<string> fileNameUrl = new List<string>();
-                    StreamReader sr = new StreamReader(fullPathMediaFolder + "playlist.txt");
+                    using StreamReader sr = new StreamReader(fullPathMediaFolder + "playlist.txt");
                     string line;
                     while ((line = sr.ReadLine()) != null)
                     {
@@ -1036,6 +1044,8 @@ namespace BidentifieR100
                 }
                 catch (Exception e)
                 {
+                    Mouse.OverrideCursor = Cursors.Arrow;
+                    MessageBox.Show("The media list could not be read from the device!", "Error");
                 }
             });
         }
@@ -1209,7 +1219,7 @@ namespace BidentifieR100
             {
                 if (localBtn.IsChecked == true)
                 {
-                    string fn = fullPathMediaFolder + "SNAP" + DateTime.Now.ToString("ddMMyyyy_hhmmss") + ".jpeg";
+                    string fn = fullPathMediaFolder + "SNAP" + DateTime.Now.ToString("ddMMyyyy_HHmmss") + ".jpeg";
                     if (fn != string.Empty)
                     {
                         using (Bitmap bitmap = videoSourcePlayer.GetCurrentVideoFrame())
@@ -1473,7 +1483,11 @@ namespace BidentifieR100
                     }
                     else
                     {
-                        _MainTools.PowerOn();
+                        if (!_MainTools.PowerOn())
+                        {
+                            MessageBox.Show("Power on failed! Please check the connection!", "Error");
+                            return;
+                        }
                         powerBtn.Content = "Power Off";
                         devicePowerFlag = true;
                         StandByBtn.IsEnabled = true;
@@ -1762,8 +1776,8 @@ namespace BidentifieR100
 
         private void Add_VLC_Player()
         {
-            _libVLC = new LibVLC();
-            _mp = new MediaPlayer(_libVLC);
+            _libVLC = _libVLC ?? new LibVLC();
+            _mp = _mp ?? new MediaPlayer(_libVLC);
             LibVLCSharp.WinForms.VideoView videoView = new LibVLCSharp.WinForms.VideoView();
             videoView.MediaPlayer = _mp;
             windowsForms.Child = videoView;
@@ -1771,11 +1785,14 @@ namespace BidentifieR100
 
         private void VideoSource_NewFrame(object sender, NewFrameEventArgs eventArgs)
         {
-            if (_recording)
+            lock (writerLock)
             {
-                using (Bitmap image = (Bitmap)eventArgs.Frame.Clone())
+                if (_recording)
                 {
-                    _writer.WriteVideoFrame(image);
+                    using (Bitmap image = (Bitmap)eventArgs.Frame.Clone())
+                    {
+                        _writer.WriteVideoFrame(image);
+                    }
                 }
             }
         }
@@ -1983,12 +2000,12 @@ namespace BidentifieR100
                     if (flagVid)
                     {
                         string path = fullPathMediaFolder + ExFile + ".avi";
-                        Process.Start("wmplayer.exe", path);
+                        Process.Start("wmplayer.exe", "\"" + path + "\"");
                     }
                     else
                     {
                         string path = fullPathMediaFolder + ExFile + ".jpeg";
-                        Process.Start("wmplayer.exe", path);
+                        Process.Start("wmplayer.exe", "\"" + path + "\"");
                     }
 
                 }
